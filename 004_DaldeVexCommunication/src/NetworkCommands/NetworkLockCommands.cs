@@ -1,0 +1,14 @@
+namespace DaldeVex.Communication.NetworkCommands
+{
+    /// <summary>
+    /// Lock state and emergency command bytes sent through the gateway.
+    /// </summary>
+    public enum NetworkLockCommands : byte
+    {
+        emergencyLockDown = 0x66,
+        emergencyPassage = 0x44,
+        emergencyReturnToNormal = 0x88,
+        locked = 0x01,
+        unlocked = 0x02
+    }
+}

@@ -1,0 +1,6 @@
+namespace DaldeVex.Model
+{
+    public partial class DaldeVexStatic
+    {
+    }
+}

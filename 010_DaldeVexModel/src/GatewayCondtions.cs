@@ -1,0 +1,16 @@
+namespace DaldeVex.Model
+{
+    public enum GatewayCondtions
+    {
+        /// <summary>
+        /// configuredUnreachable is 0, so an unset value reads as that condition.
+        /// </summary>
+        configuredUnreachable = 0,
+        configured = 1,
+        newlyFound = 2,
+        SecurityMismatch = 3,
+        Reachable = 4,
+        Unreachable = 5,
+        ConfigurationFailed = 6
+    }
+}

@@ -1,0 +1,25 @@
+namespace DaldeVex.Model
+{
+    /// <summary>
+    /// USBHosting status
+    /// </summary>
+    public enum USBHostingStatus
+    {
+        /// <summary>
+        /// Both enums here number by position from 0.
+        /// </summary>
+        NotHosted = 0,
+        InProgress,
+        Hosted
+    }
+
+    /// <summary>
+    /// USBHosting type
+    /// </summary>
+    public enum USBHostingType
+    {
+        UNKNOWN = 0,
+        USB,
+        NTX
+    }
+}
