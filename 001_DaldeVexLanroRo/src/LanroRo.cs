@@ -81,7 +81,7 @@ namespace DaldeVex.LanroRo {
 					int num = Convert.ToInt32(hexStr.Substring(data.Length * 2 - 6, 2), 16);
 					if (num == 26) {
 						// For 26-bit cards, drop the trailing bit and keep the next 24 bits; e.g.
-						// payload 0x0123456 >> 1 = 0x091A2B, printed as 00000091A2B into 12 hex
+						// payload 0x0123456 >> 1 = 0x091A2B, printed as 000000091A2B, 12 hex
 						// digits.
 						long num1 = Convert.ToInt64(hexStr.Substring(2, data.Length * 2 - 8), 16) >> 1 & 0x00ffffff;
 						rawCradData = num1.ToString("X12");
