@@ -11,7 +11,7 @@ namespace DaldeVex.Encryption {
 
     }
 
-    public class CypherUnmanaged : ICypherUnmanaged {
+    public class CypherUnmanaged : ICypherUnmanaged, IDisposable {
 
         [DllImport("cbx_enc", EntryPoint = "VB_blockEncrypt")]
 
@@ -104,6 +104,10 @@ namespace DaldeVex.Encryption {
                 decryptIV[i] = randomByte;
             }
             return encryptIV;
+        }
+
+        // 004 disposes the cipher when a tunnel exchange ends; it holds nothing that needs releasing.
+        public void Dispose() {
         }
 
     }
