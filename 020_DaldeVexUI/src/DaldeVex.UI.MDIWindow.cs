@@ -612,7 +612,7 @@ namespace DaldeVex.UI
             // While docked, a drag step is dropped unless its horizontal or vertical change
             // reaches 100, so a docked window resists small accidental moves. A larger step
             // undocks it through resetDock.
-            if (dockStyle != DockStyle.None && e.HorizontalChange < 100 && e.VerticalChange < 100) return;
+            if (dockStyle != DockStyle.None && Math.Abs(e.HorizontalChange) < 100 && Math.Abs(e.VerticalChange) < 100) return;
             Point newLocation = new Point(Math.Round(translateTransform.X + e.HorizontalChange), Math.Round(translateTransform.Y + e.VerticalChange));
             resetDock(newLocation);
 
@@ -736,6 +736,7 @@ namespace DaldeVex.UI
 
         private void maximizeWindow(object sender, ExecutedRoutedEventArgs e)
         {
+            dockStyle = DockStyle.Fill;
         }
 
         /// <summary>

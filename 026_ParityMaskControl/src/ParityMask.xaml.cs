@@ -43,9 +43,9 @@ namespace ParityMaskControl
             // Initial MaskFields
             this.RemoveMaskField();
             this.AddMaskField();
-            // Hide the third row at start. Its default is already false, so this explicit set
-            // still runs the callback that collapses the row.
-            ThirdMaskVisibility = false;
+            // Hide the third row at start. ThirdMaskVisibility is already false by default, so
+            // setting it would run no callback; the row is collapsed directly.
+            this.SetThirdMaskVisibility(false);
         }
         #endregion
 
