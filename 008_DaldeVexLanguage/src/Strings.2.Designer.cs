@@ -127,7 +127,7 @@ namespace DaldeVex.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Sending Packet {0} of {1} to {2}.
+        ///   Looks up a localized string similar to Sending Packet {0} of {1}.
         /// </summary>
         public static string SendingPacket {
             get => ResourceManager.GetString("SendingPacket", resourceCulture);

@@ -721,7 +721,7 @@ namespace DaldeVex.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ({0:###}) {1:####}-{2:####}.
+        ///   Looks up a localized string similar to {0:(###) ###-####}.
         /// </summary>
         public static string PhoneFormat {
             get {

@@ -1,5 +1,5 @@
 using DaldeVex.Dialogs;
-using Microsoft.Windows.Shell;
+using System.Windows.Shell;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
@@ -56,9 +56,9 @@ namespace DaldeVex.UI.CustomWindows
             // window shows only the close button, so about a third of the button area plus 20 is
             // reserved. Otherwise the full width plus 8 is reserved.
             if (ResizeMode == ResizeMode.NoResize)
-                marginURL = new Thickness(0, 1, SystemParameters2.Current.WindowCaptionButtonsLocation.Width / 3 + 20, 0);
+                marginURL = new Thickness(0, 1, SystemParameters.WindowCaptionButtonWidth + 20, 0);
             else
-                marginURL = new Thickness(0, 1, SystemParameters2.Current.WindowCaptionButtonsLocation.Width + 8, 0);
+                marginURL = new Thickness(0, 1, SystemParameters.WindowCaptionButtonWidth * 3 + 8, 0);
 
             base.OnApplyTemplate();
         }
