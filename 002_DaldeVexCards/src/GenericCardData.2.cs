@@ -2,6 +2,7 @@ namespace DaldeVex.Cards
 {
     public enum InputType
     {
+        ITNone = 0,
         /// <summary>
         /// Numeric input is read as decimal, and every other type as hex.
         /// </summary>

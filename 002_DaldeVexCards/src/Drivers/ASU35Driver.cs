@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DaldeVex.Cards;
-using DaldeVex.Common.Shared;
 
 namespace DaldeVex.Cards.Drivers
 {

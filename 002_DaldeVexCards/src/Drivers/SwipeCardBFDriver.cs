@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DaldeVex.Cards;
-using DaldeVex.Common.Shared;
 
 namespace DaldeVex.Cards.Drivers
 {

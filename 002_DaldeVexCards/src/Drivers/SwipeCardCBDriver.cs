@@ -70,9 +70,7 @@ namespace DaldeVex.Cards.Drivers
 
         protected override int parityLength(ICardData cardData)
         {
-            // This casts to SmartCardData rather than SwipeCardCBData, so it only works for data
-            // objects that are also SmartCardData.
-            return ((SmartCardData)cardData).SmartParityList.Count;  // Using custom parity
+            return ((SwipeCardCBData)cardData).SmartParityList.Count;  // Using custom parity
         }
 
         protected override IEnumerable<CardField> generateCardFileds(ICardData cardData)
