@@ -10,6 +10,7 @@ namespace DaldeVex.Model
         /// </summary>
         unassignedUser = 0,
         disableUser,
-        assignedUser
+        assignedUser,
+        Billing
     }
 }

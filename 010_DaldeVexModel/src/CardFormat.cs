@@ -1,4 +1,3 @@
-using DaldeVex.Cards.Generic;
 using DaldeVex.DatabaseFactory;
 using DaldeVex.Language;
 using System;

@@ -11,6 +11,12 @@ namespace DaldeVex.Model
         none = 0,
         receiveProgram,
         sendProgram,        
-        receiveLog
+        receiveLog,
+        DownloadSingleLock,
+        // Names the DTM commands and the upgrade utility use.
+        Idle = none,
+        ProgramFromLock = receiveProgram,
+        ProgramToLock = sendProgram,
+        log = receiveLog
     }
 }

@@ -1951,7 +1951,7 @@ namespace DaldeVex.Model
         private const byte GETRECORD_OFF = 2;
         private const byte SURROUND_MODE_ON = 2;
         private const byte PASSAGE_MODE = 3;
-        private const byte PASSAGE_MODE_BAK = 251;
+        private const byte PASSAGE_MODE_BAK = 252;
         private const byte PIN_SAME_USER_ON = 64;
         private const byte PIN_SAME_USER_OFF = 128;
         private const byte PIN_SAME_USER_ON_BAK = 191;

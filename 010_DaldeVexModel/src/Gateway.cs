@@ -1346,9 +1346,10 @@ namespace DaldeVex.Model
             get { return Group == 2; }
             set
             {
-                // Setting GPB to false moves Group to 1 (group A), not to "no group". With radio
-                // buttons, B's false can arrive after the newly checked button's true and
-                // overwrite that choice with 1.
+                // As with GPA, false returns, so a radio group's uncheck cannot overwrite the
+                // newly checked button's choice.
+                if (!value)
+                    return;
                 _GPB = value;
                 Group = value ? 2 : 1;
                 GroupPropertyChanged();
@@ -1362,8 +1363,8 @@ namespace DaldeVex.Model
             get { return Group == 3; }
             set
             {
-                // As with GPB, false resets Group to 1, so the order in which bound buttons are
-                // set decides the final Group.
+                if (!value)
+                    return;
                 _GPC = value;
                 Group = value ? 3 : 1;
                 GroupPropertyChanged();
@@ -1377,8 +1378,8 @@ namespace DaldeVex.Model
             get { return Group == 4; }
             set
             {
-                // As with GPB and GPC, false resets Group to 1. Only a true write selects group D
-                // (Group 4).
+                if (!value)
+                    return;
                 _GPD = value;
                 Group = value ? 4 : 1;
                 GroupPropertyChanged();

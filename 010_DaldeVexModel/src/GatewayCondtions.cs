@@ -11,6 +11,14 @@ namespace DaldeVex.Model
         SecurityMismatch = 3,
         Reachable = 4,
         Unreachable = 5,
-        ConfigurationFailed = 6
+        ConfigurationFailed = 6,
+        notFound = 7,
+        NotConfigured = 8,
+        Ping = 9,
+        // Names the gateway commands use.
+        Success = configured,
+        IncorrectKey = SecurityMismatch,
+        NotAssigned = newlyFound,
+        ProgramError = ConfigurationFailed
     }
 }

@@ -1216,7 +1216,7 @@ namespace DaldeVex.Model
             // profiles, Any is false and only LockDown demands a code.
             if (ID < 10001 && !haveCodeOrCard(codeTemp ,CardType))
             {
-                if(Account.lockProfilesDefault.Any(e=>e.userStatus != LockProfile.UserStatus.Billing) || LockDown)
+                if(Account.lockProfilesDefault.Any(e=>e.userStatus != AccountActions.Billing) || LockDown)
                     error = String.Format(Strings.IsMissing, Strings.Code);
             }
             return error;

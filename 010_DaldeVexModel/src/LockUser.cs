@@ -537,9 +537,9 @@ namespace DaldeVex.Model
                     case 0:
                     case 1:
                         return "N";
+                    case 2:
                     case 3:
                         return "P";
-                    case 2:
                     case 4:
                     case 5:
                         return "S";

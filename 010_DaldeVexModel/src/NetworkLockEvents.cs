@@ -24,6 +24,38 @@ namespace DaldeVex.Model
         BluetoothOn = 19,
         BluetoothOff = 20,
         HolidayScheduleOn = 21,
-        HolidayScheduleOff = 22
+        HolidayScheduleOff = 22,
+        // Events named only by the schedule filter and by the lock schedule packager; no value
+        // for them exists elsewhere.
+        _DaldeVexSystemOnLine = 23,
+        _DaldeVexSystemOffLine = 24,
+        ToggleAutoLockFlagState = 25,
+        DeadBoltPassageEnable = 26,
+        DeadBoltPassageDisable = 27,
+        DeadBoltLockDownEnable = 28,
+        DeadBoltLockDownDisable = 29,
+        DeadBoltTwoDoorEnable = 30,
+        DeadBoltTwoDoorDisable = 31,
+        DeadBoltDisableUsersEnable = 32,
+        DeadBoltDisableUsersDisable = 33,
+        DeadBoltGroup2PassageEnable = 34,
+        DeadBoltGroup2PassageDisable = 35,
+        DeadBoltGroup23PassageEnable = 36,
+        DeadBoltGroup23PassageDisable = 37,
+        DeadBoltCommModeEnable = 38,
+        DeadBoltCommModeDisable = 39,
+        // Other names for the events above.
+        DoorOpen = Unlock,
+        DoorClosed = Lock,
+        EnterHoliday = HolidayScheduleOn,
+        EndHoliday = HolidayScheduleOff,
+        EnableOut1_2 = RadioOn,
+        DisableOut1_2 = RadioOff,
+        BLEEnable = BluetoothOn,
+        BLEDisable = BluetoothOff,
+        UserEnabled = EnableUser,
+        UserDisabled = DisableUser,
+        GroupEnabled = EnableGroup,
+        GroupDisabled = DisableGroup
     }
 }

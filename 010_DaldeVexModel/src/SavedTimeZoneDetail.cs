@@ -13,7 +13,6 @@ namespace DaldeVex.Model
     using System.Transactions;
     using System.Xml.Serialization;
 
-    using EDMX_Model;
     
     #endregion
     

@@ -1,7 +1,6 @@
 using System.Data.Objects.DataClasses;
 using System.Reflection;
 using System.Data.Objects;
-using DaldeVex.Model.Validation;
 using DaldeVex.Model.Helpers;
 using System.Windows.Input;
 using System.Linq.Expressions;
@@ -10,16 +9,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.ComponentModel;
-using DaldeVex.Model.ResourceUsage;
 using System.Xml.Serialization;
-using DaldeVex.Model.Model.Enum;
 using System.Data.SqlTypes;
 using System.Text.RegularExpressions;
-using DaldeVex.Model.Access_Control.UserAccess;
-using DaldeVex.Model.Access_Control.LockAccess;
-using DaldeVex.Model.Communication;
-using DaldeVex.Model.LockCommands;
-using DaldeVex.Model.NhanceTag;
 using System.Windows;
 
 namespace DaldeVex.Model
@@ -40,7 +32,6 @@ namespace DaldeVex.Model
     using System.Transactions;
     using System.Xml.Serialization;
 
-    using EDMX_Model;
     
     #endregion
     

@@ -1,19 +1,11 @@
 using System.Data.Objects.DataClasses;
 using System.Data.Objects;
-using DaldeVex.Model.Validation;
 using DaldeVex.Model.Helpers;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using System.ComponentModel;
-using DaldeVex.Model.ResourceUsage;
 using System.Xml.Serialization;
-using DaldeVex.Model.Model.Enum;
 using System.Data.SqlTypes;
-using DaldeVex.Model.Access_Control.UserAccess;
-using DaldeVex.Model.Access_Control.LockAccess;
-using DaldeVex.Model.Communication;
-using DaldeVex.Model.LockCommands;
-using DaldeVex.Model.NhanceTag;
 using System.Windows;
 
 namespace DaldeVex.Model
@@ -31,7 +23,6 @@ namespace DaldeVex.Model
     using System.Transactions;
     using System.Xml.Serialization;
 
-    using EDMX_Model;
     
     #endregion
     

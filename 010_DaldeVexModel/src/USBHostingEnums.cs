@@ -10,7 +10,13 @@ namespace DaldeVex.Model
         /// </summary>
         NotHosted = 0,
         InProgress,
-        Hosted
+        Hosted,
+        // Names the gateway commands use.
+        Unknown = NotHosted,
+        None = NotHosted,
+        Pending = InProgress,
+        Ready = Hosted,
+        Peripheral = 3
     }
 
     /// <summary>
@@ -20,6 +26,8 @@ namespace DaldeVex.Model
     {
         UNKNOWN = 0,
         USB,
-        NTX
+        NTX,
+        USBHost = USB,
+        NonHosting = 3
     }
 }

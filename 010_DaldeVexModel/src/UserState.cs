@@ -11,6 +11,10 @@ namespace DaldeVex.Model
         none = 0,
         added,
         modified,
-        removed
+        removed,
+        // Names the lock parsers use.
+        None = none,
+        New = added,
+        Delete = removed
     }
 }

@@ -11,6 +11,11 @@ namespace DaldeVex.Model
         none = 0,
         sendProfile,
         receiveLog,
-        sendProfileReceiveLog
+        sendProfileReceiveLog,
+        // Names the upgrade utility uses.
+        Idle = none,
+        SendLockProfile = sendProfile,
+        ReceiveLockLog = receiveLog,
+        SendReceive = sendProfileReceiveLog
     }
 }

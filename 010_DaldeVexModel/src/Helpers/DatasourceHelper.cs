@@ -27,9 +27,9 @@ namespace DaldeVex.Model.Helpers
             if (entity == null)
                 return entity;
             // No key means the entity was never saved. It is added to the set named after its type
-            // plus "s", e.g. User goes to "Users", so set names must follow that rule.
+            // in the plural, e.g. User goes to "Users" and GlobalUserCategory to "GlobalUserCategories".
             if (entity.EntityKey == null)
-                context.AddObject(entity.GetType().Name + "s", entity);
+                context.AddObject(entitySetName(entity.GetType().Name), entity);
             else
             {
                 // A keyed entity is loaded by key into this context, and the argument's values are
@@ -53,6 +53,11 @@ namespace DaldeVex.Model.Helpers
         /// <param name="context"></param>
         /// <param name="entity"></param>
         /// <param name="saveChanges"></param>
+        internal static string entitySetName(string typeName)
+        {
+            return typeName.EndsWith("y") ? typeName.Substring(0, typeName.Length - 1) + "ies" : typeName + "s";
+        }
+
         internal static IEntityWithKey deleteObject(ObjectContext context, IEntityWithKey entity, bool saveChanges)
         {
             IEntityWithKey returnValue = entity;

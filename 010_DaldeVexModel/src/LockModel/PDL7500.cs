@@ -1,5 +1,3 @@
-using DaldeVex.Model.Language;
-
 namespace DaldeVex.Model.LockModel
 {
     public class PDL7500 : MODNEW_M

@@ -1,5 +1,3 @@
-using DaldeVex.Model.Language;
-
 namespace DaldeVex.Model.LockModel
 {
     public class PDL8100 : MODNEW_M

@@ -1,5 +1,3 @@
-using DaldeVex.Model.Language;
-
 namespace DaldeVex.Model.LockModel
 {
     public class PL7100 : MODNEW_M
