@@ -7,7 +7,6 @@ using DaldeVex.ViewModel;
 using DaldeVex.Model;
 using DaldeVex.Model.Helpers;
 using DaldeVex.Language;
-using DaldeVex.Logger;
 
 namespace DaldeVex.Common
 {
@@ -20,7 +19,7 @@ namespace DaldeVex.Common
         #region Objects
         private bool _usbOnly = false;
         private bool _showHideCommunicationLog = false;
-        private LogHelper _logger;
+        private Logger _logger;
         private Assembly _assemblyInfo;
         private bool _isDatabaseChanged;
         private bool _isDHCPConfigured;
@@ -80,7 +79,7 @@ namespace DaldeVex.Common
         {
         }
 
-        public void SendInformation(string message, bool isError, InfoLocation infoLocation)
+        public void SendInformation(string message, bool isError, InfoLocation infoLocation = InfoLocation.InformationBar)
         {            
             // infoLocation is a flag set, and each target is checked on its own. One call can
             // write to several places, or to none when no listed flag is set.
@@ -153,14 +152,14 @@ namespace DaldeVex.Common
                 this.onPropertyChanged("ShowHideCommunicationLog");
             }
         }
-        public LogHelper logger
+        public Logger logger
         {
             get
             {
                 // Created on first use, with version in the name, e.g. "DL-Windows2.5.13".
                 if (_logger == null)
                 {
-                   _logger = new LogHelper("DaldeVex", string.Format("DL-Windows{0}", applicationData.version), true);
+                   _logger = Logger.logger;
                 }
 
                 return _logger;

@@ -44,5 +44,30 @@ namespace DaldeVex.Common
         /// Statusbar and debug window.
         /// </summary>
         OnStatusbarAndDebugWindow = 10,
+
+        /// <summary>
+        /// Information list (ApplicationData.informations).
+        /// </summary>
+        InformationTab = 16,
+
+        /// <summary>
+        /// Debug information list (ApplicationData.debugInformations).
+        /// </summary>
+        DebugInformationTab = 32,
+
+        /// <summary>
+        /// Status message of the main window (ApplicationData.statusMessage).
+        /// </summary>
+        MainWindow_Message = 64,
+
+        /// <summary>
+        /// Information bar: information list and debug information list.
+        /// </summary>
+        InformationBar = InformationTab | DebugInformationTab,
+
+        /// <summary>
+        /// Home window: information list and debug information list.
+        /// </summary>
+        Home = InformationTab | DebugInformationTab,
     }
 }
