@@ -1,4 +1,3 @@
-using DaldeVex.Common.ApplicationData;
 using DaldeVex.Language;
 using System;
 

@@ -1,4 +1,4 @@
-using DaldeVex.Common.ApplicationData;
+using DaldeVex.Common;
 using DaldeVex.Encryption;
 using DaldeVex.Language;
 using DaldeVex.Model;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 
 using DaldeVex.BinaryExtentions;
-using DaldeVex.Cards.Generic;
 using DaldeVex.Common;
 using DaldeVex.Communication.Parsers;
 using DaldeVex.Communication.NetworkCommands;
@@ -344,7 +343,7 @@ namespace DaldeVex.Communication.Parsers
 			if (recordCount == 0)
 			{
 				// deviceResponse must not be null when the reply holds no whole record.
-				deviceResponse(new DeviceMessageEventArgs(Strings.NoLogsFound, errorProcess: true));
+				deviceResponse(new DeviceMessageEventArgs(Strings.NoLogsFound, error: true));
 				return false;
 			}
 
@@ -387,7 +386,7 @@ namespace DaldeVex.Communication.Parsers
 				checkRemoteInput();
 				if(!processRadioLog(data6, data7))
 				{
-					deviceResponse(new DeviceMessageEventArgs(Strings.InvalidData, errorProcess: true));
+					deviceResponse(new DeviceMessageEventArgs(Strings.InvalidData, error: true));
 					return ProcessUndefinedMessage(i);
 				}
 				if (eventCode == 0xB0)

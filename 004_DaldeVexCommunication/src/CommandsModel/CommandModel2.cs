@@ -59,9 +59,10 @@ namespace DaldeVex.Communication.CommandsModel
             // Model 3's feature receiver is built here without options or flags, unlike in the
             // base.
             ReceiveFeatureCommandModel3 recv = new ReceiveFeatureCommandModel3();
-            recv.communicate(initializer);
+            // A failed read passes no page on, as model 1 does.
+            char[] feature = recv.communicate(initializer) ? recv.feature.toCharArray() : null;
 
-            return new FeaturePackagerModel2(initializer.lockProfile, option, recv.feature.toCharArray()
+            return new FeaturePackagerModel2(initializer.lockProfile, option, feature
                 , generate, groupMaster, updateLockID);
         }
 

@@ -81,9 +81,10 @@ namespace DaldeVex.Communication.CommandsModel
         public virtual IPackager getFeaturePackager(InitializerSerialLock initializer, CommunicationOption option = null, bool generate = false, bool groupMaster = false, bool updateLockID = false)
         {
             ReceiveFeatureCommandModel3 recv = new ReceiveFeatureCommandModel3(option, generate, groupMaster);
-            recv.communicate(initializer);
+            // A failed read passes no page on, as model 1 does.
+            char[] feature = recv.communicate(initializer) ? recv.feature.toCharArray() : null;
 
-            return new FeaturePackagerModel3(initializer.lockProfile, option, recv.feature.toCharArray()
+            return new FeaturePackagerModel3(initializer.lockProfile, option, feature
                 , generate, groupMaster, updateLockID);
         }
 

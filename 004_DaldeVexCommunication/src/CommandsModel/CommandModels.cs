@@ -23,6 +23,7 @@ namespace DaldeVex.Communication.CommandsModel
             _commandModels.Add(new CommandModel3());
             _commandModels.Add(new CommandModel4());
             _commandModels.Add(new CommandModel5());
+            _commandModels.Add(new CommandModel6());
             // No two entries may share a modelNo, or the indexer's Single throws.
             _commandModels.Add(new CommandModel7());
         }

@@ -16,7 +16,7 @@ namespace DaldeVex.Communication.Communicator
 
             // Request frame is ACK, the page as high and low byte, then two zeros; page 300 gives
             // 1 and 44.
-            command = new string(new char[] { (char)AckNakCode.ACK, (char)(page / 256), (char)(page % 256), (char)0, (char)0 });
+            command = new string(new char[] { (char)SerialPortConstraints.ACK, (char)(page / 256), (char)(page % 256), (char)0, (char)0 });
             command += CommunicationHelper.getCheckSumSingle(command.ToCharArray()).ToString();
         }
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO.Ports;
 using System.Threading;
-using DaldeVex.Communication.Communicator.CommandParser;
 
 namespace DaldeVex.Communication.Communicator
 {

@@ -55,7 +55,7 @@ namespace DaldeVex.Communication.Communicator
         public virtual byte[] receive(SerialPort serialPort, CancellationTokenSource cancel, int bufferSize = 132, int retry = 5)
         {
             // The SOH request packs start, end and lockID into one char each, followed by a zero.
-            if (new SenderLegacy(new char[] { (char)AckNakCode.SOH, (char)start, (char)end, (char)lockID, (char)0 }, null).send(serialPort, cancel, 0.1, retry, 100))
+            if (new SenderLegacy(new char[] { (char)SerialPortConstraints.SOH, (char)start, (char)end, (char)lockID, (char)0 }, null).send(serialPort, cancel, 0.1, retry, 100))
             {
                 // The outer retry only covers the request; after it succeeds, up to three read
                 // passes are made.
@@ -65,7 +65,7 @@ namespace DaldeVex.Communication.Communicator
                 {
                     Thread.Sleep(30);
 
-                    if (serialPort.writeSync(new byte[] { (byte)AckNakCode.NAK }, cancel, 5d))
+                    if (serialPort.writeSync(new byte[] { (byte)SerialPortConstraints.NAK }, cancel, 5d))
                     {
                         var response = receiveAll(serialPort, cancel, new byte[] { });
 
@@ -151,7 +151,7 @@ namespace DaldeVex.Communication.Communicator
                 count++;
                 while (count <= 2)
                 {
-                    if (serialPort.writeSync(new byte[] { (byte)AckNakCode.ACK }, cancel, 5d))
+                    if (serialPort.writeSync(new byte[] { (byte)SerialPortConstraints.ACK }, cancel, 5d))
                     {
                         if (count == 2)
                         {
@@ -189,11 +189,11 @@ namespace DaldeVex.Communication.Communicator
 
             if (page + 1 == start)
             {
-                return serialPort.writeSync(new byte[] { (byte)AckNakCode.ACK }, cancel, 5d);
+                return serialPort.writeSync(new byte[] { (byte)SerialPortConstraints.ACK }, cancel, 5d);
             }
             else
             {
-                return serialPort.writeSync(new byte[] { (byte)AckNakCode.NAK }, cancel, 5d);
+                return serialPort.writeSync(new byte[] { (byte)SerialPortConstraints.NAK }, cancel, 5d);
             }
         }
 
@@ -203,7 +203,7 @@ namespace DaldeVex.Communication.Communicator
             // after the 3-byte header, bytes 3 to 130.
             if (CommunicationHelper.validateChecksumSingle(response))
             {
-                if (serialPort.writeSync(new byte[] { (byte)AckNakCode.ACK }, cancel, 5d))
+                if (serialPort.writeSync(new byte[] { (byte)SerialPortConstraints.ACK }, cancel, 5d))
                 {
                     retry = 0;
                     start++;
@@ -213,7 +213,7 @@ namespace DaldeVex.Communication.Communicator
             else
             {
                 // Nothing is added and start stays, so the same page is expected again.
-                serialPort.writeSync(new byte[] { (byte)AckNakCode.NAK }, cancel, 5d);
+                serialPort.writeSync(new byte[] { (byte)SerialPortConstraints.NAK }, cancel, 5d);
             }
 
             return new byte[] { };

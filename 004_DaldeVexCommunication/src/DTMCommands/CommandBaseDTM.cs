@@ -123,7 +123,7 @@ namespace DaldeVex.Communication.DTMCommands
             char[] packet = changeBaudRatePacket(initializer.baudRate.value);
             option.message = string.Format(Strings.CommunicatingWith, initializer.serialPort.PortName);
             SenderLegacyBase ss = new SenderDTM(initializer.securityKey, packet, option, initializer.baudRate.value);
-            if (ss.send(initializer.serialPort, initializer.cancel, responseWait: 0.1, retry: 2, wait: 150))
+            if (ss.send(initializer.serialPort, initializer.cancel, timeoutSecond: 0.1, retry: 2, wait: 150))
             {
                 // value is the code sent to the module, and display is the real baud rate the port
                 // uses.
@@ -173,7 +173,7 @@ namespace DaldeVex.Communication.DTMCommands
         public bool signOut()
         {
             // A single attempt with no cancel token, so sign-out still runs after cancellation.
-            return new SenderDTM(initializer.securityKey, new char[] { '\x0004' }, option, initializer.baudRate.value).send(initializer.serialPort, input: SerialPortConstraints.ACK, responseWait: 2, retry: 1, wait: 100);
+            return new SenderDTM(initializer.securityKey, new char[] { '\x0004' }, option, initializer.baudRate.value).send(initializer.serialPort, null, SerialPortConstraints.ACK, timeoutSecond: 2, retry: 1, wait: 100);
         }
 
         protected bool canCommunicate(bool changeBaudRate)

@@ -1,6 +1,5 @@
 using DaldeVex.BinaryExtentions;
 using DaldeVex.Communication.Communicator;
-using DaldeVex.Communication.Communicator.Exceptions;
 using DaldeVex.Communication.Parsers;
 using DaldeVex.Model;
 using System;
@@ -29,7 +28,7 @@ namespace DaldeVex.Communication.DTMCommands
             // the last byte is left over.
             IEnumerable<byte> data = pages[0].Take(0x1f00).Concat(pages[0].Skip(0x1F85).Take(105));
 
-            byte metaData = pages[0][pages.Count - 1];
+            byte metaData = pages[0][pages[0].Length - 1];
             IEnumerable<byte> extendedData = new byte[] { };
             for (int i = 0; i + 5 <= data.Count(); i += 5)
             {
@@ -73,7 +72,7 @@ namespace DaldeVex.Communication.DTMCommands
             parsableData[0x5F2] = pages[0][0x1FFF];
 
 
-            return new LogParserModel1(dtm.LockProfile, parsableData).processData(deviceResponseFire);
+            return new LogParserModel1(dtm.LockProfile, parsableData, null).processData(deviceResponseFire);
 
 
         }

@@ -1,6 +1,5 @@
 using DaldeVex.BinaryExtentions;
 using DaldeVex.Communication.Communicator;
-using DaldeVex.Communication.Communicator.Exceptions;
 using DaldeVex.Communication.Parsers;
 using DaldeVex.Model;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using DaldeVex.Communication.Communicator;
 using DaldeVex.Language;
 using DaldeVex.Model;
-using DaldeVex.Model.Factories;
 using System.IO.Ports;
 
 namespace DaldeVex.Communication.DTMCommands

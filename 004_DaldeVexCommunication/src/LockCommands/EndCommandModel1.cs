@@ -11,7 +11,7 @@ namespace DaldeVex.Communication.LockCommands
         public override bool communicate(InitializerSerialLock initializer)
         {
             this.initializer = initializer;
-            return new SenderLegacy(new char[] { (char)4, (char)0, (char)0 }).send(this.initializer.serialPort, sendWait: .1);
+            return new SenderLegacy(new char[] { (char)4, (char)0, (char)0 }).send(this.initializer.serialPort, timeoutSecond: .1);
         }
     }
 }

@@ -147,7 +147,7 @@ namespace DaldeVex.Communication.LockCommands
             {
                 if (p.option != null)
                 {
-                    p.option.resetStatus(CommunicationStatus.processing);
+                    ((CommunicationOption)p.option).resetStatus(CommunicationStatus.processing);
                 }
                 // A packager that returns null packets counts as failed for its option.
                 var senders = p.createPackets();
@@ -178,15 +178,15 @@ namespace DaldeVex.Communication.LockCommands
                 {
                     if (success)
                     {
-                        p.option.resetStatus(CommunicationStatus.completed);
+                        ((CommunicationOption)p.option).resetStatus(CommunicationStatus.completed);
                     }
                     else if ((initializer.cancel != null) && initializer.cancel.IsCancellationRequested)
                     {
-                        p.option.resetStatus(CommunicationStatus.canceled);
+                        ((CommunicationOption)p.option).resetStatus(CommunicationStatus.canceled);
                     }
                     else
                     {
-                        p.option.resetStatus(CommunicationStatus.error);
+                        ((CommunicationOption)p.option).resetStatus(CommunicationStatus.error);
                     }
                 }
                 // A 100 ms pause between packagers gives the lock time before the next packet

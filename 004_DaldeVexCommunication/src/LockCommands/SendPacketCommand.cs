@@ -21,8 +21,12 @@ namespace DaldeVex.Communication.LockCommands
 
         public override bool communicate(InitializerSerialLock initializer)
         {
+            this.initializer = initializer;
             // Stops at the first packet that fails; packets already sent stay on the lock.
-            foreach (var packet in packager.createPackets())
+            var packets = packager.createPackets();
+            if (packets == null)
+                return false;
+            foreach (var packet in packets)
                 if (!packet.send(initializer.serialPort, initializer.cancel, 5, 2, 0))
                     return false;
 

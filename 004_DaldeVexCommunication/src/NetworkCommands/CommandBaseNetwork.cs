@@ -119,6 +119,8 @@ namespace DaldeVex.Communication.NetworkCommands
         {
             acknowledge = null;
             response = null;
+            responseBuffer = null;
+            EndofLog = true;
             packetLength = 0;
             checksum = false;
             responseWait = true;
@@ -145,7 +147,7 @@ namespace DaldeVex.Communication.NetworkCommands
                 {
                     if (!IsUSBComm)
                     {
-                        deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.CommunicatingWith, initializer.IP), IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+                        deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.CommunicatingWith, initializer.IP)));
 
                         // The socket is bound to the selected adapter address and the next port
                         // from the helper before connecting, so traffic leaves through that
@@ -154,19 +156,19 @@ namespace DaldeVex.Communication.NetworkCommands
                         initializer.socket.Bind(new IPEndPoint(ProtocolHelper.protocolHelper.interfaceIPAddress, ProtocolHelper.protocolHelper.getNextPort()));
                         initializer.socket.Connect(new IPEndPoint(IPAddress.Parse(initializer.IP), initializer.remotePort));
                         initializer.initialized = true;
-                        Logger.logger.WriteToFile("DataSendReceived", $"Connected To: {initializer.IP}:{initializer.remotePort}");
+                        DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"Connected To: {initializer.IP}:{initializer.remotePort}");
                     }
                     else if (IsUSBComm && ((InitializerNetworkUSB)initializer).GetBridge())
                     {
-                        deviceResponseFire(new DeviceMessageEventArgs("Communicating through device - " + initializer.Bridge.SerialNo, IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+                        deviceResponseFire(new DeviceMessageEventArgs("Communicating through device - " + initializer.Bridge.SerialNo));
                         initializer.initialized = InitializeBridge();
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.logger.WriteToFile("DataSendReceived", "Failed to connected!");
-                deviceResponseFire(new DeviceMessageEventArgs(ex.Message, IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+                DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", "Failed to connected!");
+                deviceResponseFire(new DeviceMessageEventArgs(ex.Message));
                 initializer.message = resposeMessage = ex.Message;
                 initializer.timeout = false;
             }
@@ -240,9 +242,9 @@ namespace DaldeVex.Communication.NetworkCommands
             }
             reset();
 
-            deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat), IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+            deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat)));
 
-            Logger.logger.WriteToFile("DataSendReceived", $"Preparing DATA packet for - {this.initializer.IP}");
+            DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"Preparing DATA packet for - {this.initializer.IP}");
 
             // createCommand may fill either command or commandChunk. VefiryChunkCommand wraps a
             // single command into one chunk so the loop below handles both cases alike.
@@ -276,7 +278,7 @@ namespace DaldeVex.Communication.NetworkCommands
                         {
                             // The log copy has bytes 3 to 8 zeroed, so the security code is not
                             // written to the file.
-                            Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-TX({this.initializer.IP})", hideSecurity(command));
+                            DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-TX({this.initializer.IP})", hideSecurity(command));
                             Thread.Sleep((int)CypherUnmanaged.RandomByteGenerator.nextByte());
                             cypher = new CypherUnmanaged();
                             // The cipher IV goes out first in its own send. The same cipher object
@@ -335,12 +337,15 @@ namespace DaldeVex.Communication.NetworkCommands
                                 buffer = cypher.decrypt(buffer);
                             }
 
-                            Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-RX({this.initializer.IP})", buffer);
+                            DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-RX({this.initializer.IP})", buffer);
                             // A net-config reply is not parsed. The first non-empty buffer is the
-                            // whole response.
+                            // whole response, and the command's validate judges it.
                             if (buffer.Length > 0 && this.initializer.IsNetConfig)
                             {
-                                response = buffer;
+                                if (!validate(buffer))
+                                {
+                                    this.initializer.success = false;
+                                }
                                 break;
                             }
                             else if(!processData(buffer))
@@ -353,7 +358,7 @@ namespace DaldeVex.Communication.NetworkCommands
                         // retrying.
                         if (response == null)
                         {
-                            Logger.logger.WriteToFile("DataReceived", $"Data Received: " + "No Response");
+                            DaldeVex.Common.Logger.logger.WriteToFile("DataReceived", $"Data Received: " + "No Response");
                             this.IsResetRequired = true;
                         }
                     }
@@ -529,7 +534,10 @@ namespace DaldeVex.Communication.NetworkCommands
                     if (packetLength != 0)
                     {
                         response = response.Take(packetLength).ToArray();
-                        validate(response);
+                        if (!validate(response))
+                        {
+                            initializer.success = false;
+                        }
                     }
 
                     // Paged reply. Each page is at least 19 bytes. The first page keeps everything
@@ -615,11 +623,11 @@ namespace DaldeVex.Communication.NetworkCommands
         {
             if (!IsResetRequired && (--retry > 0) && (initializer.cancel == null || !initializer.cancel.IsCancellationRequested) && (initializer.initialized && !initializer.security))
             {
-                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, ".  "), IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, ".  ")));
                 Thread.Sleep(TimeSpan.FromSeconds(wait / 3));
-                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, ".. "), IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, ".. ")));
                 Thread.Sleep(TimeSpan.FromSeconds(wait / 3));
-                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, "..."), IsPublishingStatus: false, IsCompleted: false, displayRetryMessage: false));
+                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, "...")));
                 Thread.Sleep(TimeSpan.FromSeconds(wait / 3));
                 return true;
             }
@@ -655,7 +663,7 @@ namespace DaldeVex.Communication.NetworkCommands
             }
             else if (initializer.security)
             {
-                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.SecurityErrorFormat, initializer.IP), IsPublishingStatus: true, IsCompleted: true, displayRetryMessage: false));
+                deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.SecurityErrorFormat, initializer.IP), true, true));
             }
             else if (initializer.timeout)
             {

@@ -52,7 +52,7 @@ namespace DaldeVex.Communication.NetworkCommands
                 if (!_gatewayOriginal.UseDHCP && _gateway.UseDHCP)
                 {
                     deviceResponseFire(new DeviceMessageEventArgs(Strings.Gateways_RelocatingGateway, true));
-                    var searchCommand = new GatewaySearchCommand(_gateway, retryFailIP: 5);
+                    var searchCommand = new GatewaySearchCommand(_gateway);
                     var gateway = searchCommand.SearchByMac(10);
                     if (gateway != null)
                     {

@@ -1,6 +1,5 @@
 using DaldeVex.BinaryExtentions;
 using DaldeVex.Communication.Communicator;
-using DaldeVex.CommunicationLibrary;
 using DaldeVex.Language;
 using DaldeVex.Model;
 using System;

@@ -1,6 +1,5 @@
 using DaldeVex.BinaryExtentions;
 using DaldeVex.Communication.Communicator;
-using DaldeVex.CommunicationLibrary;
 using DaldeVex.Language;
 using DaldeVex.Model;
 using System;
@@ -86,8 +85,8 @@ namespace DaldeVex.Communication.NetworkCommands
         {
             if ( base.communicate( initializer ) )
             {
-                // The cast throws if the initializer is not InitializerNetworkUSB.
-                if ( _gateway.HostingStatus == USBHostingStatus.Peripheral || ( ( InitializerNetworkUSB ) initializer ).HostingType == USBHostingType.USBHost )
+                // Only a USB initializer can host the gateway.
+                if ( _gateway.HostingStatus == USBHostingStatus.Peripheral || ( initializer as InitializerNetworkUSB )?.HostingType == USBHostingType.USBHost )
                 {
                     DeviceStatusCommand command = new DeviceStatusCommand( _gateway, null, false );
                     if ( _gateway.IsUSB && command.communicate( initializer ) )

@@ -1,5 +1,4 @@
 using DaldeVex.Communication.Communicator;
-using DaldeVex.CommunicationLibrary;
 using DaldeVex.Language;
 
 namespace DaldeVex.Communication.NetworkCommands

@@ -1,5 +1,4 @@
 using DaldeVex.Communication.Communicator;
-using DaldeVex.CommunicationLibrary;
 using DaldeVex.Language;
 using DaldeVex.Model;
 using DaldeVex.Model.Helpers;

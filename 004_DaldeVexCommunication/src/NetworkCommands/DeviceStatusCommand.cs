@@ -31,7 +31,7 @@ namespace DaldeVex.Communication.NetworkCommands
             command[ 0 ] = 0x14;
             command[ 9 ] = RandomByte.nextByte();
             command[ 10 ] = RandomByte.nextByte();
-            length = 13;
+            length = 14;
             setSecurity();
             makeCheckSum();
         }
@@ -48,9 +48,8 @@ namespace DaldeVex.Communication.NetworkCommands
             if ( base.communicate( initializer ) )
             {
                 if ( _gateway.InSync ) _gateway.condition = GatewayCondtions.Success;
-                // Throws on the cast if the initializer is not USB and the gateway is not a
-                // peripheral.
-                if ( _gateway.HostingStatus == USBHostingStatus.Peripheral || ( ( InitializerNetworkUSB ) initializer ).HostingType != USBHostingType.NonHosting )
+                // A LAN initializer has no hosting type and always takes the status.
+                if ( _gateway.HostingStatus == USBHostingStatus.Peripheral || ( initializer as InitializerNetworkUSB )?.HostingType != USBHostingType.NonHosting )
                 {
                     _gateway.LastUpdate = System.DateTime.Now;
                     _gateway.Status = ( int ) response[ 11 ]; _gateway.FWMajor = ( int ) response[ 12 ]; _gateway.FWMinor = ( int ) response[ 13 ];

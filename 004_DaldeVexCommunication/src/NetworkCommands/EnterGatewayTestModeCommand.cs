@@ -42,7 +42,7 @@ namespace DaldeVex.Communication.NetworkCommands
         {
             // The gateway must be reachable first; if not, false is returned without any failure
             // message.
-            var searchCommand = new GatewaySearchCommand(_gateway, null, retryFailIP: 5);
+            var searchCommand = new GatewaySearchCommand(_gateway, null);
             if (searchCommand.VerifyGateway())
             {
                 if (base.communicate())

@@ -38,7 +38,7 @@ namespace DaldeVex.Communication.NetworkCommands
         protected override bool communicate()
         {
             // Verification failure returns false silently, just like the enter command.
-            var searchCommand = new GatewaySearchCommand(_gateway, null, retryFailIP: 5);
+            var searchCommand = new GatewaySearchCommand(_gateway, null);
             if (searchCommand.VerifyGateway())
             {
                 if (base.communicate())

@@ -1,4 +1,3 @@
-using DaldeVex.Cards.Generic;
 using DaldeVex.Communication.Communicator;
 using DaldeVex.Language;
 using DaldeVex.Model;
@@ -56,14 +55,14 @@ namespace DaldeVex.Communication.NetworkCommands
             IList<Expander> list = new List<Expander>();
             // The group number is also written back onto the gateway itself.
             int groupNumber = Convert.ToInt32(this.response[offset]);
-            this._gateway.ExpanderGroupNo = new int?(groupNumber);
+            this._gateway.ExpanderGroupNo = groupNumber;
             for (int i = 0; i < expanderLimit; i++)
             {
                 Expander expander = new Expander();
                 expander.AccountID = this._gateway.AccountID;
                 expander.GatewayID = this._gateway.GatewayID;
                 expander.GroupNumber = new int?(groupNumber);
-                expander.RFAddress = new int?(Convert.ToInt32(this.response[offset + 1]));
+                expander.RFAddress = Convert.ToInt32(this.response[offset + 1]);
                 // The label subtracts 0xD1 from the RF address, so an address of 0xD3 shows as 2.
                 expander.Description = String.Format("{0} - {1}", Strings.Expander, expander.RFAddress - 0xd1);
                 expander.SerialNumber = this.response[offset + 2].ToString("X").PadLeft(2, '0')

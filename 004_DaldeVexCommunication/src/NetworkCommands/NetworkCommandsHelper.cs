@@ -86,9 +86,7 @@ namespace DaldeVex.Communication.NetworkCommands
                     if (gatewayList.Any(p => p.IsUSB == false))
                         ntxsuccess = SendLockDownNTX(gatewayList.Where(p => p.IsUSB == false).ToList(), lockCommand);
                     
-                    // If the task had already finished before this check, usbsuccess stays false
-                    // and the USB result is ignored.
-                    if (usbSendTask != null && !usbSendTask.IsCompleted)
+                    if (usbSendTask != null)
                     {
                         usbSendTask.Wait();
                         usbsuccess = usbSendTask.Result;
@@ -144,7 +142,7 @@ namespace DaldeVex.Communication.NetworkCommands
         {
             int successCount = 0;
             if (!(canSendGlobalCommand(gatewayList)))
-                return gatewayList.Count();
+                return 0;
 
             if (lockCommand == NetworkLockCommands.emergencyLockDown ||
                     lockCommand == NetworkLockCommands.emergencyPassage ||
@@ -167,8 +165,7 @@ namespace DaldeVex.Communication.NetworkCommands
                 if (gatewayList.Any(p => p.IsUSB == false))
                     ntxSuccessCount = SendLockDownCountNTX(gatewayList.Where(p => p.IsUSB == false).ToList(), lockCommand);
 
-                // A USB task that completed before this check adds zero to the total.
-                if (usbSendTask != null && !usbSendTask.IsCompleted)
+                if (usbSendTask != null)
                 {
                     usbSendTask.Wait();
                     usbSuccessCount = usbSendTask.Result;
@@ -180,8 +177,7 @@ namespace DaldeVex.Communication.NetworkCommands
         }
 
         /// <summary>
-        /// Every gateway is counted, including ones with no locks or a failed send; failures only
-        /// raise FailToCommunicate.
+        /// Counts the gateways with locks that took the command; failures raise FailToCommunicate.
         /// </summary>
         private int SendLockDownCountNTX(IList<Gateway> gatewayList, NetworkLockCommands lockCommand)
         {
@@ -191,10 +187,11 @@ namespace DaldeVex.Communication.NetworkCommands
             {
                 if (gateway.AssignedLocks > 0)
                 {
-                    if (!new LockDownCommand(gateway, lockCommand).communicate(1))
+                    if (new LockDownCommand(gateway, lockCommand).communicate(1))
+                        ++successCount;
+                    else
                         OnFailToCommunicate(gateway);
                 }
-                ++successCount;
             }
             return successCount;
         }
@@ -207,10 +204,11 @@ namespace DaldeVex.Communication.NetworkCommands
             {
                 if (gateway.AssignedLocks > 0)
                 {
-                    if (!new LockDownCommand(gateway, lockCommand).communicate(1))
+                    if (new LockDownCommand(gateway, lockCommand).communicate(1))
+                        ++successCount;
+                    else
                         OnFailToCommunicate(gateway);
                 }
-                ++successCount;
             }
             return successCount;
         }
@@ -228,10 +226,9 @@ namespace DaldeVex.Communication.NetworkCommands
             while (GatewayList.Count > 0)
             {
                 IList<Gateway> gateways1 = new List<Gateway>();
-                int temprFchannel = 0;
-                // Starts from 0, so a gateway on a channel below 5 is never picked and stays in
-                // GatewayList. For example, channels 3, 8, 12, 20 give a first batch of 8 and 20,
-                // a second batch of 12, and 3 is never sent, so the loop does not end.
+                // Starts 5 below channel 0, so the lowest channel is always picked. For example,
+                // channels 3, 8, 12, 20 give a first batch of 3, 8 and 20, then a batch of 12.
+                int temprFchannel = -5;
                 foreach (var gateway in GatewayList)
                 {
                     if ((gateway.RFChannel - temprFchannel) >= 5)

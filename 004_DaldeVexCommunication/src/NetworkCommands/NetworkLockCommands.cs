@@ -9,6 +9,13 @@ namespace DaldeVex.Communication.NetworkCommands
         emergencyPassage = 0x44,
         emergencyReturnToNormal = 0x88,
         locked = 0x01,
-        unlocked = 0x02
+        unlocked = 0x02,
+
+        // Opcodes of the lock commands, as in GatewayCommands.
+        LocksStatus = 0x17,
+        SendProfile = 0x19,
+        SetClock = 0x1B,
+        LockPassage = 0x75,
+        LockDown = 0x77
     }
 }

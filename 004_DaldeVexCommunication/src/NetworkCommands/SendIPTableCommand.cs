@@ -45,7 +45,7 @@ namespace DaldeVex.Communication.NetworkCommands
         protected override bool communicate() {
             // An unreachable gateway returns false without sending anything and without firing a
             // failure message.
-            if (new GatewaySearchCommand(_gateway, timeout: 5).VerifyGateway()) {
+            if (new GatewaySearchCommand(_gateway, timeoutSecond: 5).VerifyGateway()) {
                 var val = base.communicate();
                 if (val == true) {
                     // A success message appears only when the caller sets showMessage, but a

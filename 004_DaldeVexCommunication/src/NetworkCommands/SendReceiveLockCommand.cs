@@ -61,7 +61,7 @@ namespace DaldeVex.Communication.NetworkCommands
                 // never shown.
                 _options.resetStatus(CommunicationStatus.stop);
                 FireCommStarted();
-                if (new GatewaySearchCommand(_lockProfile.NetworkLock.Gateway, timeout: 5).VerifyGateway()) {
+                if (new GatewaySearchCommand(_lockProfile.NetworkLock.Gateway, timeoutSecond: 5).VerifyGateway()) {
                     if (!sendProfile()) {
                         if (initializer.cancel.IsCancellationRequested) {
                             _options.resetStatus(CommunicationStatus.canceled);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static DaldeVex.Communication.Communicator;
+using DaldeVex.Communication.Communicator;
 
 namespace DaldeVex.Communication.NetworkCommands
 {

@@ -1,7 +1,7 @@
 using DaldeVex.Language;
 using DaldeVex.Model;
 using System.Threading;
-using static DaldeVex.Communication.Communicator;
+using DaldeVex.Communication.Communicator;
 
 namespace DaldeVex.Communication.NetworkCommands
 {

@@ -47,6 +47,11 @@ namespace DaldeVex.Communication.Packagers
             {
                 this.generateFeature(263);
             }
+            else if (feature == null)
+            {
+                // The lock's page could not be read, so there is nothing to patch.
+                return null;
+            }
             else if (this.groupMaster)
             {
                 this.feature[7] = this.generateGroupMasger(this.lockProfile);

@@ -185,7 +185,7 @@ namespace DaldeVex.Communication.Packagers
             }
             else
             {
-                mask &= 0xFF;
+                mask &= 0xEF;
             }
             return (char)mask;
         }
@@ -195,15 +195,15 @@ namespace DaldeVex.Communication.Packagers
             DateTime dstStart = DateTime.MinValue;
             for (int i = 1; i <= 14; i++)
             {
-                DateTime.TryParseExact(String.Format("4/{0}/{1}", i, DateTime.Now.Year), "m/d/y", null, DateTimeStyles.None, out dstStart);
-                if (DateTime.Now.DayOfWeek.weekday() == 1) break;
+                DateTime.TryParseExact(String.Format("4/{0}/{1}", i, DateTime.Now.Year), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dstStart);
+                if (dstStart.DayOfWeek.weekday() == 1) break;
             }
 
             DateTime dstEnd = DateTime.MinValue;
             for (int i = 31; i >= 14; i--)
             {
-                DateTime.TryParseExact(String.Format("10/{0}/{1}", i, DateTime.Now.Year), "m/d/y", null, DateTimeStyles.None, out dstEnd);
-                if (DateTime.Now.DayOfWeek.weekday() == 1) break;
+                DateTime.TryParseExact(String.Format("10/{0}/{1}", i, DateTime.Now.Year), "M/d/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dstEnd);
+                if (dstEnd.DayOfWeek.weekday() == 1) break;
             }
             // Daylight saving counts from 02:00 on the start date up to before 02:00 on the end
             // date.

@@ -1,4 +1,3 @@
-using DaldeVex.Communication.Commands;
 using DaldeVex.Communication.Communicator;
 using DaldeVex.Model;
 using System;

@@ -1,4 +1,3 @@
-using DaldeVex.Cards.Generic;
 using DaldeVex.Communication.Communicator;
 using DaldeVex.Model;
 using DaldeVex.Model.Helpers;

@@ -1,6 +1,4 @@
 using DaldeVex.BinaryExtentions;
-using DaldeVex.Common.Audit;
-using DaldeVex.Common.Log;
 using DaldeVex.Model;
 using DaldeVex.Model.Helpers;
 using System;

@@ -1,6 +1,4 @@
 using DaldeVex.Common;
-using DaldeVex.Common.Logging;
-using DaldeVex.Common.Enums;
 using DaldeVex.Model;
 
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using DaldeVex.BinaryExtentions;
 using DaldeVex.Model;
+using DaldeVex.Model.Helpers;
 
 namespace DaldeVex.Communication.Parsers
 {

@@ -78,8 +78,8 @@ namespace DaldeVex.Communication.Parsers
         void setStatus(byte status, UserInLock lockUser)
         {
             var state = ((char)(status & 0x0F)).A2H();
-            // This test is always true, so every model 1 user is marked enabled.
-            lockUser.enabled.newValue = (state != "FF" || state != "00");
+            // A user is enabled when the low nibble of the status byte is set.
+            lockUser.enabled.newValue = (state != "FF" && state != "00");
         }
 
         /// <summary>

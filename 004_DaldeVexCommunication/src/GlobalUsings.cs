@@ -1,0 +1,2 @@
+// Lock model classes (Model1, LegacyType, ModelType, …) are named as LockModel.X throughout.
+global using LockModel = DaldeVex.Model.LockModel;
