@@ -61,11 +61,12 @@ namespace DaldeVex.Model.Helpers
         }
 
         /// <summary>
-        /// Byte 4: 0x7E (802.11g) or 0x7F (802.11n) for a wireless gateway.
+        /// Byte 4 as Gateway.WirelessMode: 0x7E (802.11g) gives 1, 0x7F (802.11n) gives 2, as
+        /// DeviceRecord8AssignCommand writes them back; anything else is wired (0).
         /// </summary>
-        public WirelessTypes getWirelessType(byte b)
+        public int getWirelessType(byte b)
         {
-            return b == 0x7E || b == 0x7F ? WirelessTypes.wireless : WirelessTypes.wired;
+            return b == 0x7E ? 1 : b == 0x7F ? 2 : (int)WirelessTypes.wired;
         }
 
         /// <summary>

@@ -37,3 +37,5 @@ using System.Data.Objects.DataClasses;
 [assembly: EdmRelationship("DaldeVexModel", "FK_Schedule_TimeZone", "TimeZone", RelationshipMultiplicity.ZeroOrOne, typeof(DaldeVex.Model.TimeZone), "Schedule", RelationshipMultiplicity.Many, typeof(DaldeVex.Model.Schedule), true)]
 [assembly: EdmRelationship("DaldeVexModel", "FK_TimeZoneDetail_TimeZone", "TimeZone", RelationshipMultiplicity.One, typeof(DaldeVex.Model.TimeZone), "TimeZoneDetail", RelationshipMultiplicity.Many, typeof(DaldeVex.Model.TimeZoneDetail), true)]
 [assembly: EdmRelationship("DaldeVexModel", "FK_TimeZone_Account", "Account", RelationshipMultiplicity.One, typeof(DaldeVex.Model.Account), "TimeZone", RelationshipMultiplicity.Many, typeof(DaldeVex.Model.TimeZone), true)]
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DaldeVex.Model.Tests")]
