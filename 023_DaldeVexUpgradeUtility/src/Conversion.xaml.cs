@@ -19,13 +19,4 @@ namespace DaldeVex.UpgradeUtility
         }
         #endregion
     }
-
-    #region supporting classes
-    class AccountInfo
-    {
-        public AccountInfo() { }
-        internal int AccountID { get; set; }
-        internal string Description { get; set; }
-    }
-    #endregion
 }

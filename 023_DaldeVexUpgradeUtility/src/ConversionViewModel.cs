@@ -250,36 +250,6 @@ namespace DaldeVex.UpgradeUtility
             try
             {
                 DispatcherService.dispatcherService.dispatch(() => messages.Add(Strings.Executing));
-                // Operators are copied and saved before the version check and before
-                // createDatabase. They stay in the database even if the file is then rejected, and
-                // deleteAccounts never removes them.
-                var users = DataManager.getData(databaseLocation, AcctList.Users.selectAll);
-                using (var ctx = Database.getContext())
-                {
-                    foreach (DataRowView rowView in users.DefaultView)
-                    {
-                        var userName = rowView[AcctList.Users.Columns.userName].ToString().Trim();
-                        // An operator whose user name already exists is skipped. The match is
-                        // exact, after trimming. IsUserExists reports true when the query fails,
-                        // so such a row is skipped rather than inserted.
-                        if (!IsUserExists(ctx, userName))
-                        {
-                            var user = new User();
-                            user.Description = rowView[AcctList.Users.Columns.description].ToString().Trim();
-                            user.FName = rowView[AcctList.Users.Columns.firstName].ToString().Trim();
-                            user.UName = rowView[AcctList.Users.Columns.userName].ToString().Trim();
-                            user.PWD = rowView[AcctList.Users.Columns.password].ToString().Trim();
-                            user.UserLevel = Convert.ToInt32(rowView[AcctList.Users.Columns.userLevel]);
-                            // The user level drives three fields. For example, level 0 gives a
-                            // disabled non-admin, level 1 an enabled non-admin, and level 2 an
-                            // enabled admin.
-                            user.UserEnabled = Convert.ToInt32(rowView[AcctList.Users.Columns.userLevel]) > 0;
-                            user.IsAdmin = (Convert.ToInt32(rowView[AcctList.Users.Columns.userLevel]) == 2);
-                            ctx.AddToUsers(user);
-                        }
-                    }
-                    ctx.SaveChanges();
-                }
                 var accounts = DataManager.getData(databaseLocation, AcctList.Index.selectAll);
                 // A non-null result is the text explaining why the file cannot be converted. It is
                 // shown, and the run ends without adding accounts.
@@ -290,7 +260,30 @@ namespace DaldeVex.UpgradeUtility
                     canPrevious = true;
                     return;
                 }
-                Database.createDatabase(ApplicationData.applicationData.version, true);
+                // An existing database of another version is left unchanged, so nothing is
+                // imported into it.
+                if (!Database.createDatabase(ApplicationData.applicationData.version, true))
+                {
+                    sendMessage(new Message(Strings.UpdateUtility_VersionMismatch));
+                    canPrevious = true;
+                    return;
+                }
+                // Operators are copied and saved once the database exists. They stay in the
+                // database, and deleteAccounts never removes them.
+                var users = DataManager.getData(databaseLocation, AcctList.Users.selectAll);
+                using (var ctx = Database.getContext())
+                {
+                    foreach (DataRowView rowView in users.DefaultView)
+                    {
+                        var userName = rowView[AcctList.Users.Columns.userName].ToString().Trim();
+                        // An operator whose user name already exists is skipped. The match is
+                        // exact, after trimming. IsUserExists reports true when the query fails,
+                        // so such a row is skipped rather than inserted.
+                        if (!IsUserExists(ctx, userName))
+                            ctx.AddToUsers(createOperator(rowView));
+                    }
+                    ctx.SaveChanges();
+                }
                 int count = 0;
                 accountsLive = new List<AccountInfo>();
                 accountsNew = new List<AccountInfo>();
@@ -354,6 +347,25 @@ namespace DaldeVex.UpgradeUtility
                 processing = false;
                 GC.Collect(GC.MaxGeneration, GCCollectionMode.Forced);
             }
+        }
+
+        /// <summary>
+        /// Operator (application login) from a row of the AcctList Users table
+        /// </summary>
+        public static User createOperator(DataRowView rowView)
+        {
+            var user = new User();
+            user.Description = rowView[AcctList.Users.Columns.description].ToString().Trim();
+            user.FName = rowView[AcctList.Users.Columns.firstName].ToString().Trim();
+            user.UName = rowView[AcctList.Users.Columns.userName].ToString().Trim();
+            user.PWD = rowView[AcctList.Users.Columns.password].ToString().Trim();
+            user.UserLevel = Convert.ToInt32(rowView[AcctList.Users.Columns.userLevel]);
+            // The user level drives three fields. For example, level 0 gives a
+            // disabled non-admin, level 1 an enabled non-admin, and level 2 an
+            // enabled admin.
+            user.UserEnabled = Convert.ToInt32(rowView[AcctList.Users.Columns.userLevel]) > 0;
+            user.IsAdmin = (Convert.ToInt32(rowView[AcctList.Users.Columns.userLevel]) == 2);
+            return user;
         }
 
         /// <summary>
@@ -630,7 +642,9 @@ namespace DaldeVex.UpgradeUtility
                                 user.Zip = userListDR[Acct.Users.Columns.zip].ToString();
                             if (userListDR[Acct.Users.Columns.social].ToString().Length > 0)
                                 user.Social = userListDR[Acct.Users.Columns.social].ToString();
-                            user.LockDown = Convert.ToBoolean(userListDR[Acct.Features.Columns.lockDown]);
+                            // Older files may lack the LockDown column; the user then keeps the default.
+                            if (userList.Columns.Contains(Acct.Users.Columns.lockDown))
+                                user.LockDown = Convert.ToBoolean(userListDR[Acct.Users.Columns.lockDown]);
                             if (user.ID >= 10001)
                                 user.Status = 16; //Should Sent User
 
@@ -1010,10 +1024,16 @@ namespace DaldeVex.UpgradeUtility
         private void createSchedules(string dbFileLocation, LockProfile lockProfile)
         {
             foreach (DataRow schedule in DataManager.getData(dbFileLocation, String.Format(Acct.Schedules.selectAll, lockProfile.LockID)).Rows)
-            {
+                lockProfile.Schedules.Add(createSchedule(schedule, lockProfile));
+        }
+        /// <summary>
+        /// Schedule of a lock profile from a row of the account's Schedules table
+        /// </summary>
+        public static Schedule createSchedule(DataRow schedule, LockProfile lockProfile)
+        {
                 Schedule lockSchedule = new Schedule();
                 lockSchedule.EventNo = Convert.ToInt32(schedule[Acct.Schedules.Columns.eventNo]);
-                if (schedule[Acct.Schedules.Columns.eventNo].ToString().Trim().Length > 0)
+                if (schedule[Acct.Schedules.Columns.description].ToString().Trim().Length > 0)
                     lockSchedule.Description = schedule[Acct.Schedules.Columns.description].ToString().Trim();
                 // An empty event value is stored as 0.
                 if (!string.IsNullOrEmpty(schedule[Acct.Schedules.Columns.Event].ToString().Trim()))
@@ -1032,13 +1052,18 @@ namespace DaldeVex.UpgradeUtility
                     var timezone = lockProfile.Account.TimeZones.SingleOrDefault(e => e.ZoneNo == Convert.ToInt32(schedule[Acct.Schedules.Columns.Tzone]));
                     lockSchedule.TimeZone = timezone;
                 }
-                lockProfile.Schedules.Add(lockSchedule);
-            }
+                return lockSchedule;
         }
         private void createFeatures(string dbFileLocation, LockProfile lockProfile)
         {
             foreach (DataRow feature in DataManager.getData(dbFileLocation, String.Format(Acct.Features.selectAll, lockProfile.LockID)).Rows)
-            {
+                createFeature(feature, lockProfile);
+        }
+        /// <summary>
+        /// Feature of a lock profile from a row of the account's Features table
+        /// </summary>
+        public static Feature createFeature(DataRow feature, LockProfile lockProfile)
+        {
                     Feature lockFeature = new Feature();
                     // Setting LockProfile attaches the feature to the profile through Entity
                     // Framework relationship fix-up. That is how it is saved with the profile.
@@ -1125,7 +1150,7 @@ namespace DaldeVex.UpgradeUtility
                         lockFeature.AdjustDST = feature[Acct.Features.Columns.adjDST].ToString().Trim();
                     lockFeature.LockDown = Convert.ToBoolean(feature[Acct.Features.Columns.lockDown]);
                     lockFeature.DisableUsers = Convert.ToBoolean(feature[Acct.Features.Columns.DisableUsers]);
-            }
+                    return lockFeature;
         }
 
         /// <summary>
@@ -1154,15 +1179,15 @@ namespace DaldeVex.UpgradeUtility
                             account.Networks.Add(network);
                         }
                         NetworkDetail networkItem = new NetworkDetail();
-                        WirelessFunctions wirelessFunction = WirelessFunctions.Idle;
+                        WirelessFunctions wirelessFunction = WirelessFunctions.none;
                         if (!string.IsNullOrEmpty(networkDetail[Acct.NetworkDetail.Columns.command].ToString().Trim()))
                         {
                             if (networkDetail[Acct.NetworkDetail.Columns.command].ToString() == "Send Profile to Lock")
-                                wirelessFunction = WirelessFunctions.SendLockProfile;
+                                wirelessFunction = WirelessFunctions.sendProfile;
                             else if (networkDetail[Acct.NetworkDetail.Columns.command].ToString() == "Receive Log")
-                                wirelessFunction = WirelessFunctions.ReceiveLockLog;
+                                wirelessFunction = WirelessFunctions.receiveLog;
                             else if (networkDetail[Acct.NetworkDetail.Columns.command].ToString() == "Send Profile-Receive Log")
-                                wirelessFunction = WirelessFunctions.SendReceive;
+                                wirelessFunction = WirelessFunctions.sendProfileReceiveLog;
                         }
                         // Network items are created only for profiles with a ModelType of 4 or
                         // higher. Rows for other profiles are dropped.
@@ -1213,15 +1238,15 @@ namespace DaldeVex.UpgradeUtility
                                 account.DTMs.Add(dtm);
                             }
                             DTMDetail dtmDetail = new DTMDetail();
-                            DTMFunctions functionType = DTMFunctions.Idle;
+                            DTMFunctions functionType = DTMFunctions.none;
                             if (!string.IsNullOrEmpty(DLM[Acct.DLM.Columns.command].ToString().Trim()))
                             {
                                 if (DLM[Acct.DLM.Columns.command].ToString() == "Receive Program from Lock")
-                                    functionType = DTMFunctions.ProgramFromLock;
+                                    functionType = DTMFunctions.receiveProgram;
                                 else if (DLM[Acct.DLM.Columns.command].ToString() == "Send Program to Lock")
-                                    functionType = DTMFunctions.ProgramToLock;
+                                    functionType = DTMFunctions.sendProgram;
                                 else if (DLM[Acct.DLM.Columns.command].ToString() == "Receive Log")
-                                    functionType = DTMFunctions.DownloadSingleLock;
+                                    functionType = DTMFunctions.receiveLog;
                             }
                             dtmDetail.Command = (int)functionType;
 
@@ -1421,7 +1446,7 @@ namespace DaldeVex.UpgradeUtility
                 if (dtm == null)
                     return;
                 DTMDetail dltm = new DTMDetail();
-                dltm.Command = (int)DTMFunctions.Idle;
+                dltm.Command = (int)DTMFunctions.none;
                 dltm.Enabled = false;
 
                 dltm.LockProfile = lockProfile;

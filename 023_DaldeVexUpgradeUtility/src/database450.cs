@@ -331,6 +331,7 @@ namespace DaldeVex.UpgradeUtility
                 public static readonly string facility = "Facility";
                 public static readonly string cardCode = "CardCode";
                 public static readonly string cardID = "CardID";
+                public static readonly string lockDown = "LockDown";
             }
         }
     }

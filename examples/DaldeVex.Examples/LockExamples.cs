@@ -120,6 +120,9 @@ namespace DaldeVex.Examples
                 sim.seedUser(2, "5060", 3, false);
                 sim.seedLog(new byte[] { 0x10, 0x30, 0x00, 0x46, 0x00, 0x00 });
                 sim.seedModel1(30, lockID);
+                var header = Enumerable.Repeat((byte)0xFF, 128).ToArray();
+                header[32] = header[33] = header[34] = 0x56;          // a log the DTM captured from this lock
+                sim.seedDtm(lockID, (int)DTMFunctions.receiveLog, 2, 1, header);
                 Console.WriteLine("port: " + sim.portName + " (Enter ends)");
                 Console.ReadLine();
                 foreach (var c in sim.commands) Console.WriteLine(c);

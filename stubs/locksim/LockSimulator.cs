@@ -260,7 +260,7 @@ namespace DaldeVex.Stubs
             }
             // DTM: key at 13..18, bank at 5, payload at 6..12
             string key = new string(f.Skip(13).Take(6).Select(x => (char)x).ToArray());
-            commands.Add("dtm " + BitConverter.ToString(f, 4, 9));
+            commands.Add(BitConverter.ToString(f, 4, 9));    // baud, bank, payload
             if (key != dtmKey) { send(0x15); return; }
             if (f[6] == 0x03 && f[7] == 0x95) send(f[8] == 0 ? (byte)0x33 : (byte)0x06);
             else if (f[6] == 0x03 && f[7] == 0x98)

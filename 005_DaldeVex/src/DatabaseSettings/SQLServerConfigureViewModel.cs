@@ -1,6 +1,5 @@
 using DaldeVex.Command;
 using DaldeVex.Dialogs;
-using DaldeVex.Logger;
 using DaldeVex.Model.DatabaseFactory;
 using Microsoft.Win32;
 using System;
@@ -24,7 +23,7 @@ namespace DaldeVex.DatabaseSettings
     /// </summary>
     public class SQLServerConfigureViewModel : INotifyPropertyChanged
     {
-        private LogHelper _logger;
+        private Common.Logger _logger;
         private IEnumerable<ServerInstance> _servers;
         private ServerInstance _server;
         private IList<DatabaseName> _earlierDatabases;
@@ -57,14 +56,13 @@ namespace DaldeVex.DatabaseSettings
         private DelegateCommand _updateCommand;
         private DelegateCommand _closeCommand;
         public Model.DatabaseFactory.SQLDatabase database { get; private set; }        
-        public LogHelper Logger
+        public Common.Logger Logger
         {
             get
             {
                 if (_logger == null)
                 {
-                    _logger = new LogHelper("DaldeVex", string.Format("DL-Windows{0}",
-                        Common.ApplicationData.applicationData.version), true);
+                    _logger = Common.Logger.logger;
                 }
                 return _logger;
             }
@@ -211,8 +209,8 @@ namespace DaldeVex.DatabaseSettings
                         DataValue = "DaldeVex.5.5.2"
                     });
                 }
-                // Adding to the list raises no notification of its own, so the view is told here.
-                onPropertyChanged("EarlierDatabases");
+                // A plain list tells the view nothing of its adds, so the view gets a new list.
+                EarlierDatabases = new List<DatabaseName>(EarlierDatabases);
             }
             catch (Exception ex)
             {
@@ -706,6 +704,9 @@ namespace DaldeVex.DatabaseSettings
             if (PageIndex == 2 ||  !saveSettings())
                 return;
 
+            // A successful check on page 0 goes on to page 1.
+            if (PageIndex == 0)
+                PageIndex = 1;
             if (PageIndex == 1)
             {
                 // Stays on the login page only when the server allows authentication changes,
@@ -730,7 +731,8 @@ namespace DaldeVex.DatabaseSettings
         {
             // Only checks the database and sets the status text; nothing is created here. A
             // non-empty result from checkDatabase is shown as is, and an empty one is replaced by
-            // the text for the chosen CreateOption.
+            // the text for the chosen CreateOption. checkDatabase gives null for an up-to-date
+            // database and "" for none, which CreateOption 0 creates.
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 message = Model.Helpers.Database.checkDatabase(Common.ApplicationData.applicationData.version);
@@ -738,7 +740,7 @@ namespace DaldeVex.DatabaseSettings
                 {
                     if (CreateOption == 0)
                     {
-                        message = Language.Strings.DatabaseUpToDate;
+                        message = message == null ? Language.Strings.DatabaseUpToDate : Language.Strings.NewDabaseMsg;
                         return;
                     }
                     else
@@ -850,14 +852,16 @@ namespace DaldeVex.DatabaseSettings
                         Model.Helpers.Database.CreateandImportDatabase(Common.ApplicationData.applicationData.version, CreateOption == 2, false, sourceDatabase == null? "": sourceDatabase.DataValue);
                     message = Language.Strings.DatabaseUpToDate;
                     systemBusy = true;
-                    // On success the process exits at once. On failure ready is restored so the
-                    // update can be retried.
+                    // On success the process exits at once. On failure ready is restored and the
+                    // busy state cleared so the update can be retried.
                     Environment.Exit(0);
                 }
                 catch (Exception ex)
                 {
                     LogErrorMessage(ex);                    
                     ready = true;
+                    systemBusy = false;
+                    Common.DispatcherService.dispatcherService.dispatch(() => {  ((DelegateCommand)updateCommand).RaiseCanExecuteChanged(); });
                 }
             });
         }
