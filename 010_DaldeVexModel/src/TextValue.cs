@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace DaldeVex.Model
 {
     /// <summary>
     /// A display text with the numeric code stored for it (option lists such as daylight saving).
     /// </summary>
+    [DataContract]
     public class TextValue
     {
         public TextValue(string text, int value)
@@ -14,8 +16,10 @@ namespace DaldeVex.Model
             this.value = value;
         }
 
+        [DataMember]
         public string text { get; set; }
 
+        [DataMember]
         public int value { get; set; }
 
         public override string ToString()
@@ -33,6 +37,16 @@ namespace DaldeVex.Model
         {
             foreach (T item in Enum.GetValues(typeof(T)))
                 Add(new TextValue(item.ToString(), Convert.ToInt32(item)));
+        }
+
+        /// <summary>
+        /// A report's page copy (CloneObject) adds the items back to a list that this constructor
+        /// has already filled, so an item whose value is present is not added again.
+        /// </summary>
+        public new void Add(TextValue item)
+        {
+            if (!Exists(e => e.value == item.value))
+                base.Add(item);
         }
     }
 }

@@ -1,6 +1,7 @@
 using DaldeVex.Common;
 using DaldeVex.Model;
 using DaldeVex.Model.Helpers;
+using LockModel = DaldeVex.Model.LockModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,6 @@
 using DaldeVex.Model;
 using DaldeVex.Model.Helpers;
+using LockModel = DaldeVex.Model.LockModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
