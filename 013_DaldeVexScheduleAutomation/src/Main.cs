@@ -1,9 +1,4 @@
-using DaldeVex.Common;
-using DaldeVex.Communication;
-using DaldeVex.Communication.NetworkCommands;
 using DaldeVex.Model;
-using DaldeVex.Model.Enumerations;
-using DaldeVex.Model.Helpers;
 
 using System;
 using System.Threading;
@@ -90,8 +85,9 @@ namespace DaldeVex.ScheduleAutomation
                 return;
 
             // Raised before queuing, so listeners hear about the run before the loop picks the
-            // task up; this event has no null check, so it needs a subscriber.
-            execute(scheduleTask.networkDetail);
+            // task up.
+            if (execute != null)
+                execute(scheduleTask.networkDetail);
             
             _scheduleTasksToRun.Enqueue(scheduleTask);
             // Wakes the loop if it is waiting; an AutoResetEvent lets one wait through per signal.

@@ -1,8 +1,6 @@
 using DaldeVex.Common;
-using DaldeVex.Communication;
 using DaldeVex.Communication.NetworkCommands;
 using DaldeVex.Model;
-using DaldeVex.Model.Enumerations;
 using DaldeVex.Model.Helpers;
 
 using System;
@@ -44,9 +42,11 @@ namespace DaldeVex.ScheduleAutomation
             _cancel = new CancellationTokenSource();
 
             // Today's date plus the configured time of day; if that moment has passed, the timer
-            // is set for the same time tomorrow, e.g. 02:00 seen at 09:00 fires in 17 hours.
+            // is set for the same time tomorrow, e.g. 02:00 seen at 09:00 fires in 17 hours. A
+            // moment under a second away counts as passed: the timer may fire a little early, and
+            // the re-arm after a short run must not fire the same day again.
             DateTime scheduleTime = DateTime.Now.Date.Add(networkDetail.Network.ScheduleTime.Value);
-            if (scheduleTime.CompareTo(DateTime.Now) >= 0)
+            if (scheduleTime.CompareTo(DateTime.Now.AddSeconds(1)) >= 0)
                 _timer = new Timer(executeFire, this, scheduleTime.Subtract(DateTime.Now), new TimeSpan(-1));
             else
                 _timer = new Timer(executeFire, this, scheduleTime.AddDays(1).Subtract(DateTime.Now), new TimeSpan(-1));
@@ -130,7 +130,7 @@ namespace DaldeVex.ScheduleAutomation
                 _cancel.Cancel();
         }
 
-        private void handleException(Exception ex) { try { LoggerHelper.writeToEventLog(ex); } catch { } }
+        private void handleException(Exception ex) { try { Logger.logger.WriteToFile("ScheduleAutomation", ex.ToString()); } catch { } }
 
         public void Dispose()
         {
