@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using DaldeVex.Communication;
@@ -76,6 +77,19 @@ namespace DaldeVex.Examples
                 Console.WriteLine($"feature: code length {lp.Feature.Feature4}, auto-lock {lp.Feature.Feature5} s, version {lp.Version}");
         }
 
+        // lock-firmware <port> <model> <lockID> <code> <file>: writes the firmware file to the lock as pages 1, 2, …
+        [Example("lock-firmware")]
+        static void Firmware(string[] args)
+        {
+            ApplicationSettings.applicationSettings.portName = args[0];
+            var option = new CommunicationOption { selected = true };
+            var command = new UpdateLockFirmwareCommand(new InitializerSerialLock(profile(args[1], int.Parse(args[2]), args[3]), new CancellationTokenSource(), true),
+                File.ReadAllBytes(args[4]), option);
+            bool result = command.communicate();
+            Console.WriteLine("lock: " + command.initializer.message);
+            Console.WriteLine("result: " + result + ", " + option.message);
+        }
+
         static DTMDetail detail(string[] args, DTMFunctions function) => new DTMDetail
         {
             Enabled = true, Command = (int)function, LockProfile = profile(args[1], int.Parse(args[2]), args[3]),
@@ -114,12 +128,15 @@ namespace DaldeVex.Examples
             string code = args.Length > 4 ? args[4] : "123456";
             using (var sim = new LockSimulator(args[0], kind) { dtmKey = code })
             {
-                sim.seedFeature(14, lockType, lockID, code);
-                sim.seedDate(DateTime.Now);
-                sim.seedUser(1, "1234", 1, true);
-                sim.seedUser(2, "5060", 3, false);
-                sim.seedLog(new byte[] { 0x10, 0x30, 0x00, 0x46, 0x00, 0x00 });
-                sim.seedModel1(30, lockID);
+                if (kind == LockSimulator.Kind.Model1) sim.seedModel1(30, lockID);
+                else
+                {
+                    sim.seedFeature(14, lockType, lockID, code);
+                    sim.seedDate(DateTime.Now);
+                    sim.seedUser(1, "1234", 1, true);
+                    sim.seedUser(2, "5060", 3, false);
+                    sim.seedLog(new byte[] { 0x10, 0x30, 0x00, 0x46, 0x00, 0x00 });
+                }
                 var header = Enumerable.Repeat((byte)0xFF, 128).ToArray();
                 header[32] = header[33] = header[34] = 0x56;          // a log the DTM captured from this lock
                 sim.seedDtm(lockID, (int)DTMFunctions.receiveLog, 2, 1, header);

@@ -103,11 +103,14 @@ namespace DaldeVex.Stubs
             new byte[] { 0xFF, 0x04, 0x00, (byte)(end >> 8), (byte)end }.CopyTo(page(1975), 4);
         }
 
-        /// <summary>Model 1 feature page 12: firmware version at 93 (decimal digits as hex), lock ID BCD at 94..95.</summary>
-        public void seedModel1(int firmware, int lockID)
+        /// <summary>Model 1 feature page 12: firmware version at 93 (decimal digits as hex), lock ID BCD at 94..95,
+        /// DST rule at 115..118, code length at 120, auto-lock at 122.</summary>
+        public void seedModel1(int firmware, int lockID, byte codeLength = 4, byte autoLock = 5)
         {
             var f = page(12);
             f[93] = bcd(firmware); f[94] = bcd(lockID / 100); f[95] = bcd(lockID % 100);
+            new byte[] { 0x03, 0x21, 0x11, 0x21 }.CopyTo(f, 115);
+            f[120] = codeLength; f[122] = autoLock;
         }
 
         public void seedDtm(int lockID, int function, int bank, int pageNo, byte[] data) => dtmPages[$"{lockID}/{function}/{bank}/{pageNo}"] = data;
@@ -125,7 +128,7 @@ namespace DaldeVex.Stubs
         {
             while (true)
             {
-                Thread.Sleep(400);
+                Thread.Sleep(100);
                 lock (sync)
                 {
                     if ((DateTime.Now - last).TotalSeconds > 3 && kind != Kind.Model1) ready = true;
@@ -233,14 +236,14 @@ namespace DaldeVex.Stubs
                 if (--closing > 0) send(0x04);
                 else ready = kind == Kind.Model1;
             }
-            else if (b == 0x04) // EOT after a model 1 command: ACK, and act on the command after the second
+            else if (b == 0x04) // EOT after a model 1 command or blocks: ACK, and act on the command after the second
             {
                 send(0x06);
-                if (++eots < 2 || pendingCommand == null) return;
+                if (++eots < 2) return;
                 eots = 0;
                 var f = pendingCommand;
                 pendingCommand = null;
-                if (f[6] == 0x01) { streamKey = null; streamPage = f[7]; streamEnd = f[8] - 1; waitNak = true; }
+                if (f != null && f[6] == 0x01) { streamKey = null; streamPage = f[7]; streamEnd = f[8] - 1; waitNak = true; }
                 else ready = true;
             }
             else if (b == 0x15 && waitNak) { waitNak = false; streaming = true; sendBlock(); }

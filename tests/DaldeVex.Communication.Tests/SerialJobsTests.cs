@@ -29,11 +29,11 @@ namespace DaldeVex.Communication.Tests
         }
 
         // example <port> DL4100 12 123456 [what], in a child process with LD_PRELOAD set
-        static string run(LockSimulator sim, string example, string what = null)
+        internal static string run(LockSimulator sim, string example, string what = null, string model = "DL4100")
         {
             string exe = Directory.GetFiles(Path.Combine(root, "examples", "DaldeVex.Examples", "bin"), "DaldeVex.Examples.exe", SearchOption.AllDirectories)
                 .OrderByDescending(File.GetLastWriteTimeUtc).First();
-            var psi = new ProcessStartInfo("mono", $"\"{exe}\" {example} {sim.portName} DL4100 12 123456 {what}")
+            var psi = new ProcessStartInfo("mono", $"\"{exe}\" {example} {sim.portName} {model} 12 123456 {what}")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(root, "stubs", "serial-ioctl", "libserial_ioctl.so");
             using (var p = Process.Start(psi))
@@ -78,6 +78,23 @@ namespace DaldeVex.Communication.Tests
                 var read = new[] { 0, 39, 400, 639, 832, 851, 1021, 1975, 1024 };
                 Assert.All(read, p => Assert.True(sim.reads.ContainsKey(p), "page " + p));
                 Assert.Equal("end", sim.commands.Last());
+            }
+        }
+
+        [Fact]
+        public void UpdateLockFirmwareCommand_writes_the_file_into_pages_from_1()
+        {
+            using (var sim = lockSim())
+            {
+                var file = new byte[600];
+                new Random(7).NextBytes(file);
+                string path = Path.Combine(Path.GetDirectoryName(sim.portName), "firmware.bin");
+                File.WriteAllBytes(path, file);
+                string output = run(sim, "lock-firmware", path);
+                Assert.Contains("result: True", output);
+                Assert.Equal(new[] { "write 1", "write 2", "write 3" }, sim.commands.Where(c => c.StartsWith("write")));
+                Assert.Equal(file, sim.pages[1].Take(256).Concat(sim.pages[2].Take(256)).Concat(sim.pages[3].Take(88)));
+                Assert.All(sim.pages[3].Skip(88), b => Assert.Equal(0xFF, b));     // the last page is padded
             }
         }
 
@@ -160,6 +177,28 @@ namespace DaldeVex.Communication.Tests
                 Assert.Contains(sim.commands, c => c.StartsWith("02-00-01-01-EA"));     // bank 0, read, pages 1..234
                 Assert.StartsWith("02-00-04", sim.commands.Last());
                 Assert.Contains("result: False", output);                               // the log parser's save: SQL Server
+            }
+        }
+    }
+
+    /// <summary>The legacy 132-byte block protocol of model 1 locks (its own class: it runs beside the timeout test).</summary>
+    public class Model1LockJobsTests
+    {
+        [Fact]
+        public void Model1_lock_takes_features_and_clock_in_blocks_and_gives_them_back()
+        {
+            using (var sim = new LockSimulator(Path.Combine(Path.GetTempPath(), "locksim-" + Guid.NewGuid().ToString("N")), LockSimulator.Kind.Model1))
+            {
+                sim.seedModel1(30, 12, 7, 30);
+                string output = SerialJobsTests.run(sim, "lock-send", "features,dateTime", "DL3000");
+                Assert.Contains("result: True", output);
+                Assert.Equal(new byte[] { 5, 9 }, new[] { sim.pages[12][120], sim.pages[12][122] });   // code length and auto-lock of the profile
+                Assert.Contains("cmd 04-37-11-13-33-00-00-00-00", sim.commands);                       // firmware 30 (> 23): the follow-up command
+                Assert.StartsWith("cmd 03-" + DateTime.Now.ToString("MM-dd-yy"), sim.commands.Single(c => c.StartsWith("cmd 03-")));
+                Assert.Equal("cmd 04-00-00", sim.commands.Last());
+
+                output = SerialJobsTests.run(sim, "lock-receive", "features", "DL3000");
+                Assert.Contains("feature: code length 5, auto-lock 9 s", output);
             }
         }
     }
