@@ -32,7 +32,7 @@ namespace DaldeVex.Communication.NetworkCommands
         /// <param name="cancel">Task cancellation token</param>
         /// <param name="timeoutSecond">Default timeout as configured on desktop</param>
         public DeviceSearchCommand(CancellationTokenSource cancel = null, int timeoutSecond = 5)
-            : base(InitializerNetwork.Get(IPAddress.Broadcast.ToString(), null, cancel))
+            : base(InitializerNetwork.Get(searchAddress, null, cancel))
         {
             commandName = Strings.Command_DeviceSearch;
             timeout = timeoutSecond;
@@ -51,6 +51,12 @@ namespace DaldeVex.Communication.NetworkCommands
         }
 
         #endregion
+
+        /// <summary>
+        /// Where a search without an address is sent: the broadcast address unless the program sets
+        /// another (e.g. one gateway's address).
+        /// </summary>
+        public static string searchAddress { get; set; } = IPAddress.Broadcast.ToString();
 
         #region Public Events
 
