@@ -11,12 +11,6 @@ namespace DaldeVex.Model
         none = 0,
         receiveProgram,
         sendProgram,        
-        receiveLog,
-        DownloadSingleLock,
-        // Names the DTM commands and the upgrade utility use.
-        Idle = none,
-        ProgramFromLock = receiveProgram,
-        ProgramToLock = sendProgram,
-        log = receiveLog
+        receiveLog
     }
 }

@@ -74,7 +74,7 @@ namespace DaldeVex.Model
         /// The DTM jobs, one per DTMFunctions member other than none.
         /// </summary>
         public static IEnumerable<DTMFunction> dtmFunctions { get; } =
-            new[] { DTMFunctions.receiveProgram, DTMFunctions.sendProgram, DTMFunctions.receiveLog, DTMFunctions.DownloadSingleLock }
+            new[] { DTMFunctions.receiveProgram, DTMFunctions.sendProgram, DTMFunctions.receiveLog }
                 .Select(f => new DTMFunction { text = f.ToString(), value = (int)f, command = f, dtmByte = (int)f }).ToList();
 
         public static IEnumerable<WirelessFunction> WirelessFunctionList { get; } =

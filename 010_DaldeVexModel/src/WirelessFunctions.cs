@@ -11,11 +11,6 @@ namespace DaldeVex.Model
         none = 0,
         sendProfile,
         receiveLog,
-        sendProfileReceiveLog,
-        // Names the upgrade utility uses.
-        Idle = none,
-        SendLockProfile = sendProfile,
-        ReceiveLockLog = receiveLog,
-        SendReceive = sendProfileReceiveLog
+        sendProfileReceiveLog
     }
 }

@@ -45,7 +45,7 @@ namespace DaldeVex.Communication.DTMCommands
                             // message.
                             var model = dtm.LockProfile.getCommandModel() as CommandModelSerialBase;
                             var dtmCommand = model.getDTMCommand(dtm);
-                            if (dtmCommand.command == DTMFunctions.log)
+                            if (dtmCommand.command == DTMFunctions.receiveLog)
                             {
                                 _commands.Add(model.getRecevieLogCommandDTM(option, dtm, dtmCommand));
                             }
