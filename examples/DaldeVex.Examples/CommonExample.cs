@@ -1,20 +1,11 @@
 using System;
-using System.Windows.Threading;
 using DaldeVex.Common;
+using DaldeVex.Stubs;
 
 namespace DaldeVex.Examples
 {
     static class CommonExample
     {
-        /// <summary>Runs dispatched work at once under a lock: the default service needs WPF's Application, which Mono lacks.</summary>
-        internal class InlineDispatcher : IDispatcherService
-        {
-            public void beginDispatch(Action action) { lock (this) action(); }
-            public void dispatch(Action action) { lock (this) action(); }
-            public void beginDispatch<T>(Action<T> action, T arg) { lock (this) action(arg); }
-            public Dispatcher dispatcher { get { return null; } }
-        }
-
         // info <text>...: sends each text to the home information bar and prints both lists.
         [Example("info")]
         static void Run(string[] args)

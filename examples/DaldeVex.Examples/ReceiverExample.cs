@@ -1,6 +1,7 @@
 using System;
 using DaldeVex.Common;
 using DaldeVex.ReceiverController;
+using DaldeVex.Stubs;
 
 namespace DaldeVex.Examples
 {
@@ -10,7 +11,7 @@ namespace DaldeVex.Examples
         [Example("receiver")]
         static void Run(string[] args)
         {
-            DispatcherService.dispatcherService = new CommonExample.InlineDispatcher();
+            DispatcherService.dispatcherService = new InlineDispatcher();
             var controller = new SocketController(args.Length > 1 ? args[1] : "127.0.0.1", int.Parse(args[0]));
             controller.Start();
             Console.WriteLine("listening on port {0}; press Enter to stop", args[0]);

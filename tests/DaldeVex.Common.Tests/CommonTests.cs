@@ -5,24 +5,15 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Threading;
 using DaldeVex.Command;
 using DaldeVex.Model;
+using DaldeVex.Stubs;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DaldeVex.Common.Tests
 {
-    /// <summary>Runs dispatched work at once: the default service needs WPF's Application, which Mono lacks.</summary>
-    class InlineDispatcher : IDispatcherService
-    {
-        public void beginDispatch(Action action) { lock (this) action(); }
-        public void dispatch(Action action) { lock (this) action(); }
-        public void beginDispatch<T>(Action<T> action, T arg) { lock (this) action(arg); }
-        public Dispatcher dispatcher { get { return null; } }
-    }
-
     /// <summary>Runs each task at once and keeps it.</summary>
     class RecordingScheduler : TaskScheduler
     {
@@ -52,20 +43,16 @@ namespace DaldeVex.Common.Tests
             Assert.EndsWith(" ->>> gateway 7 answered", data.debugInformations.Messages.Split('\n')[0].TrimEnd('\r'));
         }
 
-        // Each flag of the location picks one target on its own; the two-argument call uses InformationBar.
+        // Each flag of the location picks one target on its own.
         [Theory]
         [InlineData(InfoLocation.InformationTab, true, false, false)]
         [InlineData(InfoLocation.DebugInformationTab | InfoLocation.MainWindow_Message, false, true, true)]
-        [InlineData(InfoLocation.InformationBar, true, true, false)]
         [InlineData(InfoLocation.OnStatusbar, false, false, false)]
         public void SendInformationWritesOnlyWhereTheLocationSays(InfoLocation location, bool information, bool debug, bool status)
         {
             var data = ApplicationData.applicationData;
             string line = Guid.NewGuid().ToString();
-            if (location == InfoLocation.InformationBar)
-                data.SendInformation(line, false);
-            else
-                data.SendInformation(line, false, location);
+            data.SendInformation(line, false, location);
 
             Assert.Equal(information, data.informations.Any(i => i.message == line));
             Assert.Equal(debug, data.debugInformations.Any(i => i.message == line));

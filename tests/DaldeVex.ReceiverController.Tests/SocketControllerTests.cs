@@ -4,21 +4,12 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Windows.Threading;
 using DaldeVex.Common;
+using DaldeVex.Stubs;
 using Xunit;
 
 namespace DaldeVex.ReceiverController.Tests
 {
-    /// <summary>Runs dispatched work at once: the default service needs WPF's Application, which Mono lacks.</summary>
-    class InlineDispatcher : IDispatcherService
-    {
-        public void beginDispatch(Action action) { lock (this) action(); }
-        public void dispatch(Action action) { lock (this) action(); }
-        public void beginDispatch<T>(Action<T> action, T arg) { lock (this) action(arg); }
-        public Dispatcher dispatcher { get { return null; } }
-    }
-
     public class SocketControllerTests
     {
         private readonly int port;

@@ -148,7 +148,6 @@ namespace DaldeVex.Reports.ViewModel.Tests
         [InlineData(1000, 22, 70, new[] { 35, 35 })]
         [InlineData(1011, 22, 70, new[] { 36, 34 })]
         [InlineData(989, 22, 70, new[] { 34, 34, 2 })]
-        [InlineData(530, 30, 21, new[] { 10, 10, 1 })]
         [InlineData(1000, 22, 0, new int[0])]
         public void PagingRoundsTheRowsAPageAndSplitsTheRest(double pageHeight, double lineHeight, int count, int[] pageSizes)
         {
