@@ -725,15 +725,12 @@ namespace DaldeVex.Language {
         /// </summary>
         public static string PhoneFormat {
             get {
-                // This value is a composite format with custom numeric sections: three digit
-                // placeholders for {0} and four each for {1} and {2}.
-                // String.Format(Strings.PhoneFormat, 800, 555, 1234) gives "(800) 555-1234". The
-                // '#' placeholders suppress leading zeros, so 012 prints as "12", and 0 prints as
-                // an empty string, leaving "() 555-1234". Extra digits are never cut off: 12345
-                // under "###" still prints "12345". A string argument does not implement
-                // IFormattable, so for strings the section after the colon is ignored and the text
-                // is inserted as it is. Fewer than three arguments make String.Format throw
-                // FormatException.
+                // This value is a composite format with one custom numeric section for {0}.
+                // String.Format(Strings.PhoneFormat, 8005551234) gives "(800) 555-1234". The
+                // '#' placeholders suppress leading zeros, so 5551234 leaves "() 555-1234". Extra
+                // digits are never cut off: 18005551234 prints "(1800) 555-1234". A string argument
+                // does not implement IFormattable, so for strings the section after the colon is
+                // ignored and the text is inserted as it is.
                 return ResourceManager.GetString("PhoneFormat", resourceCulture);
             }
         }

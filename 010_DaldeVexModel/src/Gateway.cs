@@ -1317,7 +1317,7 @@ namespace DaldeVex.Model
 
 
         /// <summary>
-        /// GPA is the only group setter that ignores false. Unchecking A does nothing, so Group
+        /// GPA, like the other group setters, ignores false. Unchecking A does nothing, so Group
         /// stays 1; the "value ? 1 : 5" branch never yields 5 because the early return filters
         /// false out.
         /// </summary>
@@ -1512,7 +1512,7 @@ namespace DaldeVex.Model
         /// Every group setter ends here. It notifies all four GPx flags, because each getter reads
         /// the shared Group value and any of them may have flipped. It then saves this entity at
         /// once and fires a GatewayGroup refresh. So each click on a group is written to the
-        /// database immediately, and a false followed by a true write saves twice.
+        /// database immediately.
         /// </summary>
         private void GroupPropertyChanged()
         {

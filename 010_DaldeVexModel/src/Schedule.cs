@@ -312,8 +312,8 @@ namespace DaldeVex.Model
         {
             get
             {
-                // Event is used directly as an index into EventList.eventList, with null read as
-                // index 0, so an Event value outside the list's range throws here.
+                // Event is looked up by value in EventList.eventList, with null read as 0, so an
+                // Event value that names no event throws here.
                 return Helpers.EventList.eventList[Event ?? 0].text;
             }
         }

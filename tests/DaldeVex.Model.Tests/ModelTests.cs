@@ -244,10 +244,12 @@ public class ModelTests
         Assert.True(new User { IsAdmin = true }.CanCommunicate);
     }
 
-    [Fact]
-    public void NewEntitiesGoToTheirPluralSet()
+    [Theory]
+    [InlineData("GlobalUserCategory", "GlobalUserCategories")]
+    [InlineData("Gateway", "Gateways")]
+    public void NewEntitiesGoToTheirPluralSet(string type, string set)
     {
-        Assert.Equal("GlobalUserCategories", typeof(Database).Assembly.GetType("DaldeVex.Model.Helpers.DatabaseHelper")
-            .GetMethod("entitySetName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { "GlobalUserCategory" }));
+        Assert.Equal(set, typeof(Database).Assembly.GetType("DaldeVex.Model.Helpers.DatabaseHelper")
+            .GetMethod("entitySetName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { type }));
     }
 }

@@ -156,7 +156,7 @@ namespace DaldeVex.Communication.NetworkCommands
                         initializer.socket.Bind(new IPEndPoint(ProtocolHelper.protocolHelper.interfaceIPAddress, ProtocolHelper.protocolHelper.getNextPort()));
                         initializer.socket.Connect(new IPEndPoint(IPAddress.Parse(initializer.IP), initializer.remotePort));
                         initializer.initialized = true;
-                        DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"Connected To: {initializer.IP}:{initializer.remotePort}");
+                        Logger.logger.WriteToFile("DataSendReceived", $"Connected To: {initializer.IP}:{initializer.remotePort}");
                     }
                     else if (IsUSBComm && ((InitializerNetworkUSB)initializer).GetBridge())
                     {
@@ -167,7 +167,7 @@ namespace DaldeVex.Communication.NetworkCommands
             }
             catch (Exception ex)
             {
-                DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", "Failed to connected!");
+                Logger.logger.WriteToFile("DataSendReceived", "Failed to connected!");
                 deviceResponseFire(new DeviceMessageEventArgs(ex.Message));
                 initializer.message = resposeMessage = ex.Message;
                 initializer.timeout = false;
@@ -244,7 +244,7 @@ namespace DaldeVex.Communication.NetworkCommands
 
             deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat)));
 
-            DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"Preparing DATA packet for - {this.initializer.IP}");
+            Logger.logger.WriteToFile("DataSendReceived", $"Preparing DATA packet for - {this.initializer.IP}");
 
             // createCommand may fill either command or commandChunk. VefiryChunkCommand wraps a
             // single command into one chunk so the loop below handles both cases alike.
@@ -278,7 +278,7 @@ namespace DaldeVex.Communication.NetworkCommands
                         {
                             // The log copy has bytes 3 to 8 zeroed, so the security code is not
                             // written to the file.
-                            DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-TX({this.initializer.IP})", hideSecurity(command));
+                            Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-TX({this.initializer.IP})", hideSecurity(command));
                             Thread.Sleep((int)CypherUnmanaged.RandomByteGenerator.nextByte());
                             cypher = new CypherUnmanaged();
                             // The cipher IV goes out first in its own send. The same cipher object
@@ -337,7 +337,7 @@ namespace DaldeVex.Communication.NetworkCommands
                                 buffer = cypher.decrypt(buffer);
                             }
 
-                            DaldeVex.Common.Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-RX({this.initializer.IP})", buffer);
+                            Logger.logger.WriteToFile("DataSendReceived", $"{commandName}-RX({this.initializer.IP})", buffer);
                             // A net-config reply is not parsed. The first non-empty buffer is the
                             // whole response, and the command's validate judges it.
                             if (buffer.Length > 0 && this.initializer.IsNetConfig)
@@ -358,7 +358,7 @@ namespace DaldeVex.Communication.NetworkCommands
                         // retrying.
                         if (response == null)
                         {
-                            DaldeVex.Common.Logger.logger.WriteToFile("DataReceived", $"Data Received: " + "No Response");
+                            Logger.logger.WriteToFile("DataReceived", $"Data Received: " + "No Response");
                             this.IsResetRequired = true;
                         }
                     }

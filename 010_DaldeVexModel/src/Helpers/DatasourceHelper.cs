@@ -37,7 +37,7 @@ namespace DaldeVex.Model.Helpers
                 // GetObjectByKey throws if no row has that key.
                 returnValue = (IEntityWithKey)context.GetObjectByKey(entity.EntityKey);
                 context.ApplyCurrentValues(returnValue.EntityKey.EntitySetName, entity);
-                //Object EntitySetName as type is not available, user EntityType.Name + "s" as EntitySetName
+                //Object EntitySetName as type is not available, user EntityType.Name in the plural as EntitySetName
                 //Object should have added context if its entitykey is not null
             }
             // With false, nothing is written until the caller saves this context.
@@ -47,17 +47,17 @@ namespace DaldeVex.Model.Helpers
             return returnValue;
         }
 
+        internal static string entitySetName(string typeName)
+        {
+            return typeName.EndsWith("y") && !typeName.EndsWith("ay") ? typeName.Substring(0, typeName.Length - 1) + "ies" : typeName + "s";
+        }
+
         /// <summary>
         /// Delete objects
         /// </summary>
         /// <param name="context"></param>
         /// <param name="entity"></param>
         /// <param name="saveChanges"></param>
-        internal static string entitySetName(string typeName)
-        {
-            return typeName.EndsWith("y") ? typeName.Substring(0, typeName.Length - 1) + "ies" : typeName + "s";
-        }
-
         internal static IEntityWithKey deleteObject(ObjectContext context, IEntityWithKey entity, bool saveChanges)
         {
             IEntityWithKey returnValue = entity;
