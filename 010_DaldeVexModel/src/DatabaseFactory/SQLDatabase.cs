@@ -199,7 +199,8 @@ namespace DaldeVex.Model.DatabaseFactory
 
         /// <summary>
         /// Creates the database and its schema (the embedded DaldeVexModel.sql), copies the data
-        /// of sourceDatabase when isImportData is set, and gives the SQL login its user there.
+        /// of sourceDatabase when isImportData is set, and sets up the login userName, named after
+        /// the database, with its user there.
         /// </summary>
         public void createDataBase(string name, string userName, bool isImportData, string sourceDatabase)
         {
@@ -213,7 +214,7 @@ namespace DaldeVex.Model.DatabaseFactory
                 if (isImportData && !string.IsNullOrEmpty(sourceDatabase))
                     importData(connection, sourceDatabase);
             }
-            CreateOrUpdateSqlUser(name, userName);
+            CreateOrUpdateSqlUser(userName, userName);
         }
 
         /// <summary>
@@ -332,15 +333,18 @@ namespace DaldeVex.Model.DatabaseFactory
         }
 
         /// <summary>
-        /// Gives the configured SQL login (connectionSettings.SqlUserName, when it is enabled) a
-        /// database user named userName in the database.
+        /// Creates the SQL login name with the password, or sets its password, and gives it a
+        /// db_owner user in the database of that name (the program's database and its login share
+        /// the name); the configured query login (connectionSettings.SqlUserName, when it is
+        /// enabled) gets its user there too.
         /// </summary>
-        public void CreateOrUpdateSqlUser(string databaseName, string userName)
+        public void CreateOrUpdateSqlUser(string name, string password)
         {
-            if (!connectionSettings.IsSqlUserEnabled || string.IsNullOrEmpty(connectionSettings.SqlUserName))
-                return;
             reportProgress(Language.ImportStrings.DaldeVex_SqlUser);
-            execute(databaseName, databaseUserCommand(connectionSettings.SqlUserName, userName));
+            execute("master", loginCommand(name, password, true, false));
+            execute(name, databaseUserCommand(name, name));
+            if (connectionSettings.IsSqlUserEnabled && !string.IsNullOrEmpty(connectionSettings.SqlUserName))
+                execute(name, databaseUserCommand(connectionSettings.SqlUserName, connectionSettings.SqlUserName));
         }
 
         public void CreateOrUpdateSqlUser(string userName, string password, bool isEnabled, bool isConfigurable)

@@ -177,7 +177,7 @@ namespace DaldeVex.Model.Helpers
             // If the database is missing, it is created. If the version differs, it is backed up,
             // deleted and recreated, unless firstTime is set, which returns false and changes
             // nothing. If the version matches, only the SQL user is created or updated, using
-            // dataFile as both the database and the user name.
+            // dataFile as both name and password.
             if (!DatabaseManager.server.databaseExists(dataFile))
             {                   
                 create(version, IsImportData);
