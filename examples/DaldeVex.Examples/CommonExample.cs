@@ -1,6 +1,5 @@
 using System;
 using DaldeVex.Common;
-using DaldeVex.Stubs;
 
 namespace DaldeVex.Examples
 {
@@ -10,7 +9,6 @@ namespace DaldeVex.Examples
         [Example("info")]
         static void Run(string[] args)
         {
-            DispatcherService.dispatcherService = new InlineDispatcher();
             foreach (string text in args)
                 ApplicationData.applicationData.SendInformation(text, false, InfoLocation.Home);
 

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using DaldeVex.Common;
+using DaldeVex.Stubs;
 
 namespace DaldeVex.Examples
 {
@@ -25,6 +27,8 @@ namespace DaldeVex.Examples
                 Console.WriteLine("usage: DaldeVex.Examples.exe <example> [arguments]; examples: " + string.Join(", ", examples.Keys.OrderBy(k => k)));
                 return 1;
             }
+            // This host has no WPF Application: information lists are dispatched inline.
+            DispatcherService.dispatcherService = new InlineDispatcher();
             run.Invoke(null, new object[] { args.Skip(1).ToArray() });
             return 0;
         }

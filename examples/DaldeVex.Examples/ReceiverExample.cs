@@ -1,7 +1,6 @@
 using System;
 using DaldeVex.Common;
 using DaldeVex.ReceiverController;
-using DaldeVex.Stubs;
 
 namespace DaldeVex.Examples
 {
@@ -11,7 +10,6 @@ namespace DaldeVex.Examples
         [Example("receiver")]
         static void Run(string[] args)
         {
-            DispatcherService.dispatcherService = new InlineDispatcher();
             var controller = new SocketController(args.Length > 1 ? args[1] : "127.0.0.1", int.Parse(args[0]));
             controller.Start();
             Console.WriteLine("listening on port {0}; press Enter to stop", args[0]);

@@ -66,12 +66,13 @@ namespace DaldeVex.Stubs
             return p;
         }
 
-        /// <summary>Feature page 1022: model at 10, lock type at 11 (decimal digits as hex), lock ID BCD at 31..32, code at 33..38.</summary>
+        /// <summary>Feature page 1022: model at 10, lock type at 11 (decimal digits as hex), daylight saving at 22..25, lock ID BCD at 31..32, code at 33..38.</summary>
         public void seedFeature(int model, int lockType, int lockID, string code, byte codeLength = 4, byte autoLock = 5)
         {
             var f = page(1022);
             f[5] = codeLength; f[6] = autoLock; f[10] = bcd(model); f[11] = bcd(lockType);
             f[15] = 0x08; f[31] = bcd(lockID / 100); f[32] = bcd(lockID % 100);
+            f[22] = 0x03; f[23] = 0x21; f[24] = 0x11; f[25] = 0x21; // daylight saving: 2nd Sunday March to 1st Sunday November
             for (int i = 0; i < 6; i++) f[33 + i] = (byte)code[i];
         }
 
