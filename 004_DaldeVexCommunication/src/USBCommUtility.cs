@@ -349,7 +349,7 @@ namespace DaldeVex.Communication.Parsers
 
 			// Records are walked backwards in 8-byte steps, and each pass reads response[i]
 			// through response[i + 7]. Only records that return true are counted in recordNo.
-			for (Int64 i = lenth + 1; i > 17; i -= 8)
+			for (Int64 i = 17 + (recordCount - 1) * 8; i >= 17; i -= 8)
 			{
 				if (processAudit(i, deviceResponse))
 				{

@@ -706,7 +706,7 @@ namespace DaldeVex.Language {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Executing command....
+        ///   Looks up a localized string similar to Executing command{0}.
         /// </summary>
         public static string ExecutingCommandFormat {
             get {

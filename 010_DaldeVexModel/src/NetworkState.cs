@@ -3,12 +3,12 @@ namespace DaldeVex.Model
     public partial class NetworkDetail
     {
         /// <summary>
-        /// Whether a lock answered the gateway search (stored as an int).
+        /// Whether the gateway answered the search, on the WirelessStatus scale that Status holds.
         /// </summary>
         public enum NetworkState
         {
-            Offline = 0,
-            Online = 1
+            Offline = WirelessStatus.gatewayNotReachable,
+            Online = WirelessStatus.gatewayReachable
         }
     }
 }

@@ -240,12 +240,11 @@ namespace DaldeVex.Stubs
                 }
                 var frame = ReadExact(s, 3, rx);
                 int len = frame[1] << 8 | frame[2];
-                if (len >= 17)
-                {
-                    frame = frame.Concat(ReadExact(s, 14, rx)).ToArray();
-                    if (frame[0] == 0x19 && frame[16] == 1) len += 65536; // a profile over 64 KB
-                }
                 if (len > frame.Length) frame = frame.Concat(ReadExact(s, len - frame.Length, rx)).ToArray();
+                // a frame over 65,535 bytes carries its length less 65,536 (makeCheckSum): its sum
+                // is not where the length points, and the rest of it is already on its way
+                if (Sum16(frame, frame.Length - 2) != (frame[frame.Length - 2] << 8 | frame[frame.Length - 1]) && s.Poll(500000, SelectMode.SelectRead))
+                    frame = frame.Concat(ReadExact(s, 65536, rx)).ToArray();
                 lock (this) Received.Add(frame);
                 if (Mute) continue;
                 Action<byte[]> send = f => s.Send(tx == null ? f : tx.Run(f, false));

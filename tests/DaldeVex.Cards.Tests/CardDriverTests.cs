@@ -159,7 +159,7 @@ namespace DaldeVex.Cards.Tests
         static string Hex(string bits, int width)
         {
             var value = bits.Aggregate(BigInteger.Zero, (v, b) => v * 2 + (b - '0'));
-            return value.ToString("X").TrimStart('0').PadLeft(width, '0');
+            return value.ToString("x").TrimStart('0').PadLeft(width, '0');
         }
     }
 }

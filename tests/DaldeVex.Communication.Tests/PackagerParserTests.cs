@@ -177,6 +177,23 @@ namespace DaldeVex.Communication.Tests
         }
 
         [Fact]
+        public void NetworkLogReplyGivesEveryRecord()
+        {
+            // 0x19 reply: 17 header bytes, five 8-byte records (date, time, event 0x11), 2-byte sum
+            var records = Enumerable.Range(1, 5).SelectMany(k => new byte[] { 0x35, 0x9A, 8, (byte)k, 0, 0x11, 0, (byte)k });
+            var reply = new byte[17].Concat(records).Concat(new byte[2]).ToArray();
+            reply[0] = 0x19;
+            var lp = profile("PDL3000");
+            lp.lockUsers = new List<LockUser>();
+            var parser = new LogParser(lp, reply);
+
+            // the records are counted, then handed to the database
+            Assert.Contains("saveLogs", Record.Exception(() => parser.processData(m => { })).StackTrace);
+            Assert.Equal(5, parser.recordNo);
+            Assert.Equal(new[] { 5, 4, 3, 2, 1 }, parser.eventLogs.Select(e => e.EventDateTime.Value.Minute));
+        }
+
+        [Fact]
         public void DTMReadCommandNamesBankPagesFunctionAndLock()
         {
             var function = new DTMFunction { value = 2, dtmByte = 3, OR = 4 };

@@ -36,7 +36,7 @@ namespace DaldeVex.Language.Tests
         [InlineData(typeof(Strings), "DiscoveredLocks_NetworkLockDisplayText", 4)]
         [InlineData(typeof(Strings), "EventLog_UndefinedMessage", 3)]
         [InlineData(typeof(Strings), "LogProcessMsgWithError", 2)]
-        [InlineData(typeof(Strings), "ExecutingCommandFormat", 0)]
+        [InlineData(typeof(Strings), "ExecutingCommandFormat", 1)]
         [InlineData(typeof(Strings), "SendingPacket", 2)]
         [InlineData(typeof(EventStrings), "LogEvent_0x6", 2)]
         [InlineData(typeof(EventStrings), "RadioEvent_0x1A", 1)]

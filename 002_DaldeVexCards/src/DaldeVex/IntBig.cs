@@ -5,12 +5,12 @@ using System.Numerics;
 namespace DaldeVex
 {
     /// <summary>
-    /// Arbitrary-size integer for card bit strings: parses and prints radix 2, 10 and 16 (upper-case
+    /// Arbitrary-size integer for card bit strings: parses and prints radix 2, 10 and 16 (lower-case
     /// digits, no leading zeros).
     /// </summary>
     public class IntBig
     {
-        private const string Digits = "0123456789ABCDEF";
+        private const string Digits = "0123456789abcdef";
         private readonly BigInteger value;
 
         private IntBig(BigInteger value)
@@ -31,7 +31,7 @@ namespace DaldeVex
             bool negative = value.StartsWith("-");
             foreach (char c in negative ? value.Substring(1) : value)
             {
-                int digit = Digits.IndexOf(char.ToUpperInvariant(c));
+                int digit = Digits.IndexOf(char.ToLowerInvariant(c));
                 if (digit < 0 || digit >= radix)
                     throw new FormatException("Invalid digit '" + c + "' for radix " + radix);
                 this.value = this.value * radix + digit;

@@ -242,7 +242,7 @@ namespace DaldeVex.Communication.NetworkCommands
             }
             reset();
 
-            deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat)));
+            deviceResponseFire(new DeviceMessageEventArgs(string.Format(Strings.ExecutingCommandFormat, "...")));
 
             Logger.logger.WriteToFile("DataSendReceived", $"Preparing DATA packet for - {this.initializer.IP}");
 

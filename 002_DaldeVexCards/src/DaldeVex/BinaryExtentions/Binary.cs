@@ -25,7 +25,7 @@ namespace DaldeVex.BinaryExtentions
         }
 
         /// <summary>
-        /// Leading zeros in the binary input are lost in the hex result, e.g. "00001111" gives "F"
+        /// Leading zeros in the binary input are lost in the hex result, e.g. "00001111" gives "f"
         /// from IntBig's formatting.
         /// </summary>
         public static string B2H(this string binary)
