@@ -813,9 +813,11 @@ namespace DaldeVex.DatabaseSettings
 
         private void SetupDatabaseCredential()
         {
-            // With no selected server, the saved server name is kept.
+            // With no selected server, the saved server name is kept and becomes the server.
             if (server != null)
                 database.connectionSettings.serverName = server.serverName;
+            else
+                server = new ServerInstance(database.connectionSettings.serverName, database.connectionSettings.serverName);
             // With integrated security the stored user name and password are left untouched.
             if (integratedSecurity)
             {
@@ -834,6 +836,9 @@ namespace DaldeVex.DatabaseSettings
         /// </summary>
         private void update()
         {
+            // The form's settings are saved first, as Next does, so the database step sees them.
+            if (!saveSettings())
+                return;
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 try
