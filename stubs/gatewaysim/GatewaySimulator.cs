@@ -243,7 +243,7 @@ namespace DaldeVex.Stubs
                 if (len > frame.Length) frame = frame.Concat(ReadExact(s, len - frame.Length, rx)).ToArray();
                 // a frame over 65,535 bytes carries its length less 65,536 (makeCheckSum): its sum
                 // is not where the length points, and the rest of it is already on its way
-                if (Sum16(frame, frame.Length - 2) != (frame[frame.Length - 2] << 8 | frame[frame.Length - 1]) && s.Poll(500000, SelectMode.SelectRead))
+                if (!SumHolds(frame) && s.Poll(500000, SelectMode.SelectRead))
                     frame = frame.Concat(ReadExact(s, 65536, rx)).ToArray();
                 lock (this) Received.Add(frame);
                 if (Mute) continue;
@@ -253,6 +253,9 @@ namespace DaldeVex.Stubs
         }
 
         public static ushort Sum16(byte[] f, int count) => (ushort)f.Take(count).Sum(b => b);
+
+        /// <summary>Whether a frame ends in the sum16 of the bytes before it, high byte first.</summary>
+        static bool SumHolds(byte[] f) => Sum16(f, f.Length - 2) == (f[f.Length - 2] << 8 | f[f.Length - 1]);
 
         /// <summary>A reply frame: op, length, key, nonce, payload from byte 11, sum16.</summary>
         byte[] Frame(byte op, byte[] request, params byte[] payload)
@@ -305,7 +308,7 @@ namespace DaldeVex.Stubs
         void Answer(byte[] q, Action<byte[]> send)
         {
             int n = q.Length;
-            if (n < 5 || Sum16(q, n - 2) != (q[n - 2] << 8 | q[n - 1])) { send(Frame(0x16, q)); return; }
+            if (n < 5 || !SumHolds(q)) { send(Frame(0x16, q)); return; }
             bool zeroKey = q.Skip(3).Take(6).All(b => b == 0);
             string key = Encoding.ASCII.GetString(q, 3, 6);
             bool keyFree = q[0] == 0x35 || (q[0] == 0x14 && zeroKey);
