@@ -173,8 +173,8 @@ namespace DaldeVex.BinaryExtentions
         /// </summary>
         public static double mod(double numerator, double denominator)
         {
-            numerator = Convert.ToInt32(numerator + 0.5);
-            denominator = Convert.ToInt32(denominator + 0.5);
+            numerator = Convert.ToInt32(numerator);
+            denominator = Convert.ToInt32(denominator);
 
             return numerator - (denominator * Math.Truncate(numerator / denominator));
         }
