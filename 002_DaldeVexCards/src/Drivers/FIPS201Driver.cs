@@ -10,9 +10,9 @@ namespace DaldeVex.Cards.Drivers
     {
         protected override void cipherParity(ICardData cardData)
         {
-            // Trim drops unset space positions before the fixed "1" bits are added, so the length
-            // shrinks if any position was never written.
-            cardData.rawCardData = "1" + cardData.rawCardData.Trim() + "1";
+            // The first and last positions are replaced by the fixed "1" bits, so the length
+            // stays the same.
+            cardData.rawCardData = "1" + cardData.rawCardData.Substring(1, cardData.rawCardData.Length - 2) + "1";
         }
 
         protected override int parityLength(ICardData cardData)
