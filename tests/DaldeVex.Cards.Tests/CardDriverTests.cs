@@ -48,17 +48,21 @@ namespace DaldeVex.Cards.Tests
             Assert.Equal(raw, encoded.rawCardData);
         }
 
-        // Track-style swipe: sentinel, chars, separator, chars, end sentinel; each 4 bits behind an odd parity bit.
-        [Fact]
-        public void SwipeCardCBEncodesCharactersWithSentinelsAndParity()
+        // Track-style swipe: sentinel, chars, separator, chars, end sentinel; each 4 bits behind an odd parity bit,
+        // least significant bit first when the format's LSB-first flag is set.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SwipeCardCBEncodesCharactersWithSentinelsAndParity(bool lsbFirst)
         {
             var none = new CardField(null, 0);
             var data = new SwipeCardCBData("Swipe CB", 48, new CardField("1234", 5, 4), new CardField("56", 5, 2), none, none,
-                new CardField(null, 1), none, new CardField(null, 0xB), new CardField(null, 0xD), new CardField(null, 0xF),
+                new CardField(null, 1), new CardField(null, lsbFirst ? 1 : 0), new CardField(null, 0xB), new CardField(null, 0xD), new CardField(null, 0xF),
                 new List<SmartParity>(), InputType.Numeric);
             string expected = string.Concat(new[] { 0xB, '1', '2', '3', '4', 0xD, '5', '6', 0xF }.Select(c =>
             {
                 string b = Convert.ToString(c & 0xF, 2).PadLeft(4, '0');
+                if (lsbFirst) b = new string(b.Reverse().ToArray());
                 return (b.Count(x => x == '1') % 2 == 0 ? "1" : "0") + b;
             }));
             Assert.Equal(Hex(expected.PadRight(48, '0'), 1), CardManager.getInstance("SwipeCardCBDriver").cipher(data).rawCardData);

@@ -259,6 +259,8 @@ namespace DaldeVex.Cards.Drivers
                 // Every character uses field1.offset as its bit width, whatever field it comes
                 // from.
                 var binaryData = ((int)c).N2B(((SwipeCardCBData)cardData).field1.offset);
+                if (((SwipeCardCBData)cardData).isLSBFirst.length > 0)
+                    binaryData = GetStringReverse(binaryData);
 
                 var parityBit = GetParityBit(binaryData, ((SwipeCardCBData)cardData).isOddParity);  // parity 1bit
                 data = $"{data}{parityBit}{binaryData}";
@@ -271,6 +273,8 @@ namespace DaldeVex.Cards.Drivers
             string data = "";
 
             var binaryData = rawData.N2B(((SwipeCardCBData)cardData).field1.offset);
+            if (((SwipeCardCBData)cardData).isLSBFirst.length > 0)
+                binaryData = GetStringReverse(binaryData);
 
             var parityBit = GetParityBit(binaryData, ((SwipeCardCBData)cardData).isOddParity);  // parity 1bit
             data = $"{data}{parityBit}{binaryData}";
