@@ -39,6 +39,7 @@ namespace DaldeVex.Communication.Communicator
         /// </summary>
         public override byte[] receive(SerialPort serialPort, CancellationTokenSource cancel, int bufferSize = 132, int retry = 5)
         {
+            var initialStart = start;
         restart: Thread.Sleep(50);
             if (serialPort.writeSync(command, cancel))
             {
@@ -71,6 +72,7 @@ namespace DaldeVex.Communication.Communicator
                 return null;
             }
             Thread.Sleep(100);
+            start = initialStart;
             goto restart;
         }
     }
