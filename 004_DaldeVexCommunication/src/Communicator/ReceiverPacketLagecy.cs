@@ -60,6 +60,7 @@ namespace DaldeVex.Communication.Communicator
                 // The outer retry only covers the request; after it succeeds, up to three read
                 // passes are made.
                 var _retry = 2;
+                var first = start;
 
                 while (true)
                 {
@@ -77,7 +78,7 @@ namespace DaldeVex.Communication.Communicator
                         }
                     }
 
-                    if ((cancel != null && cancel.IsCancellationRequested) || _retry-- == 0)
+                    if ((cancel != null && cancel.IsCancellationRequested) || start != first || _retry-- == 0)
                     {
                         return null;
                     }
