@@ -279,7 +279,7 @@ namespace DaldeVex.Communication.Communicator
             // 0x34. IDs above 9999 give more than four digits and only the first four are used.
             String lockString = lockID.ToString().PadLeft(4, '0');
             command[5] = (char)Convert.ToByte(lockString.Substring(0, 2), 16);
-            command[6] = (char)Convert.ToByte(lockString.Substring(2), 16);
+            command[6] = (char)Convert.ToByte(lockString.Substring(2, 2), 16);
             createCommand(securityKey, command, baudRate, memoryBank);
         }
 
