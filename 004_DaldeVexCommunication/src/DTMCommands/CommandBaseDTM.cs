@@ -164,7 +164,7 @@ namespace DaldeVex.Communication.DTMCommands
             if (new SenderDTM(initializer.securityKey, new char[] { '\x3', '\x98' }, option, 0).send(initializer.serialPort, initializer.cancel, SerialPortConstraints.ACK) &&
                    initializer.serialPort.statusWait(initializer.cancel, SerialPortConstraints.DTM3ID))
             {
-                if (initializer.baudRate.display != 9600) { changeBaudRate(); }
+                if (initializer.baudRate.display != 9600) { initializer.serialPort.BaudRate = 9600; changeBaudRate(); }
                 return true;
             }
             return false;
