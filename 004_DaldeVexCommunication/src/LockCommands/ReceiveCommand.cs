@@ -93,6 +93,7 @@ namespace DaldeVex.Communication.LockCommands
                 else { command.option.resetStatus(CommunicationStatus.pause); }
             }
             initializer.commandModel.signOut(initializer);
+            bool processed = true;
             foreach (var command in commands)
             {
 
@@ -115,7 +116,7 @@ namespace DaldeVex.Communication.LockCommands
                     // processData runs only after sign-out, so slow processing never holds the
                     // lock session open.
                     if (command.processData()) { command.option.resetStatus(CommunicationStatus.completed); }
-                    else { command.option.resetStatus(CommunicationStatus.error); FireCommEnded(); }
+                    else { command.option.resetStatus(CommunicationStatus.error); processed = false; FireCommEnded(); }
                 }
             }
             if ((initializer.cancel != null) && initializer.cancel.IsCancellationRequested)
@@ -124,7 +125,7 @@ namespace DaldeVex.Communication.LockCommands
                 return false;
             }
             FireCommEnded();
-            return initializer.success;
+            return initializer.success && processed;
         }
         #endregion Methods
     }
