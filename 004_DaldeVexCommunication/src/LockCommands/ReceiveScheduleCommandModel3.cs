@@ -33,10 +33,11 @@ namespace DaldeVex.Communication.LockCommands
                     return false;
 
                 var page = new ReceiverPacket(p, option).receive(this.initializer.serialPort, this.initializer.cancel, 271, 2);
-                // A page that fails to arrive is skipped, not treated as an error, so the joined
-                // schedule text is shorter and later data moves forward.
-                if (page != null)
-                    schedulePages.Append(page.takeSpecific(1, 250));
+                // A page that fails to arrive ends the read as a failure, so the joined
+                // schedule text never has a missing page.
+                if (page == null)
+                    return false;
+                schedulePages.Append(page.takeSpecific(1, 250));
                 // Progress is shown as 1 to 20 in page order.
                 option.message = string.Format(Strings.ReceivingPacket, p - 832 + 1, 20);
             }
