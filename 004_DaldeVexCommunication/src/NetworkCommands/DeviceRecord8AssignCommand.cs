@@ -45,7 +45,7 @@ namespace DaldeVex.Communication.NetworkCommands
             
             // Key length in bytes: a hex key of 10 characters counts as 5, an ASCII key counts
             // each character.
-            command[ 74 ] = _gateway.Key1 == null ? ( byte ) 0x00 : Convert.ToByte( "0x" + ( _gateway.KeyType == ( int ) KeyTypes.Hex ? _gateway.Key1.Length / 2 : _gateway.Key1.Length ), 16 );
+            command[ 74 ] = _gateway.Key1 == null ? ( byte ) 0x00 : Convert.ToByte( _gateway.KeyType == ( int ) KeyTypes.Hex ? _gateway.Key1.Length / 2 : _gateway.Key1.Length );
             command[ 75 ] = Convert.ToByte( "0x" + _gateway.KeyType, 16 );
             command[ 76 ] = 0x00;            
         }
