@@ -38,8 +38,8 @@ namespace DaldeVex.Communication.NetworkCommands
         protected override bool finished(CommunicationDevice device)
         {
             // Matching removes MACs from the list passed to SearchByMac, since _macListTemp is the
-            // same list object, not a copy. If the list is null, this throws.
-            if (_macListTemp.Contains(device.MACAddress))
+            // same list object, not a copy. If the list is null, the search never stops early.
+            if (_macListTemp != null && _macListTemp.Contains(device.MACAddress))
             {
                 _macListTemp.Remove(device.MACAddress);
                 return _macListTemp.Count == 0;
