@@ -301,7 +301,7 @@ namespace DaldeVex.Communication.Parsers
             DateTime date;
             // The single "y" format reads a two digit year, so 21/3/5 parses as 5 March 2021; an
             // impossible date gives null instead of throwing.
-            if (DateTime.TryParseExact(year + "/" + month + "/" + day, "y/M/d", null, DateTimeStyles.None, out date))
+            if (DateTime.TryParseExact(year + "/" + month + "/" + day, "y/M/d", CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
             {
                 return date;
             }
