@@ -69,7 +69,7 @@ namespace DaldeVex.Communication.Parsers
                 if (auditPage.Count() < 6) break;
 
                 // loop through all the records in reverse order (new entry first)
-                for (int j = auditPage.Count(); j >= 6; j -= 6)
+                for (int j = auditPage.Count() - auditPage.Count() % 6; j >= 6; j -= 6)
                 {
                     // Records are 6 bytes and read from the end of the page backwards, so the
                     // newest come first. Trailing bytes that do not fill a record are skipped.
