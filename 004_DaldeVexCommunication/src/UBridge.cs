@@ -418,12 +418,12 @@ namespace DaldeVex.Communication
                     uint rxCount;
                     uint rxDoneCount;
                     // The loop ends when the receive check times out. The first successful read
-                    // returns, and it assumes the response is at least 14 bytes long.
+                    // of at least 14 bytes returns.
                     while (bridge.CheckRxBuffer(out rxCount))
                     {
                         byte[] rxBuffer = new byte[rxCount];
                         rxDoneCount = 0;
-                        if (bridge.ReceiveData(ref rxBuffer, rxCount, ref rxDoneCount))
+                        if (bridge.ReceiveData(ref rxBuffer, rxCount, ref rxDoneCount) && rxDoneCount >= 14)
                         {
                             return new object[]
                             {
