@@ -59,9 +59,9 @@ namespace DaldeVex.Dialogs
             set
             {
                 this._messageResult = value;
-                // Only Yes and No act. Every other result is stored without running anything. Each
+                // Only Yes (or OK) and No act. Every other result is stored without running anything. Each
                 // command is also skipped when null or when CanExecute refuses its parameter.
-                if (this._messageResult == MessageBoxResult.Yes)
+                if ((this._messageResult == MessageBoxResult.Yes) || (this._messageResult == MessageBoxResult.OK))
                 {
                     if ((this.commandYes != null) && this.commandYes.CanExecute(this.commandYesParameter))
                     {
