@@ -91,6 +91,7 @@ namespace DaldeVex.Language
                 // again under the new UI culture; the type needs a public parameterless
                 // constructor.
                 Window reWindow = curWindow.GetType().Assembly.CreateInstance(curWindow.GetType().FullName) as Window;
+                reWindow.Language = XmlLanguage.GetLanguage(Thread.CurrentThread.CurrentCulture.IetfLanguageTag);
                 reWindow.Show();
 
                 // The new window is shown before the others close, so the application keeps an
