@@ -32,28 +32,23 @@ namespace DaldeVex.Model
 
         protected override void OnPropertyChanged(string property)
         {
-            try
+            base.OnPropertyChanged(property);
+
+            // With autoSave off, the change is announced but not saved or refreshed.
+            if (!autoSave)
+                return;
+
+            switch (property)
             {
-                // With autoSave off, even the base change notification is skipped, so bound views
-                // hear nothing.
-                if (!autoSave)
-                    return;
+                case "Description":
+                    // save now
+                    Helpers.Database.saveChanges(this);
 
-                base.OnPropertyChanged(property);
-
-                switch (property)
-                {
-                    case "Description":
-                        // save now
-                        Helpers.Database.saveChanges(this);
-
-                        Helpers.RefreshHelper.refreshDataFire(null,
-                            new Helpers.RefreshDataEventArgs(
-                                Helpers.RefreshTable.GatewayGroupDesc, false));
-                        break;
-                }
+                    Helpers.RefreshHelper.refreshDataFire(null,
+                        new Helpers.RefreshDataEventArgs(
+                            Helpers.RefreshTable.GatewayGroupDesc, false));
+                    break;
             }
-            catch { }
         }
 
         /// <summary>
