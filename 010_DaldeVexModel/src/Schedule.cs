@@ -401,8 +401,8 @@ namespace DaldeVex.Model
             }
             else if (ID == 1)
             {
-                // ID 1 offers only the user enable and disable events. Every branch keeps Empty.
-                eventList = EventList.eventList.Where(e => e.value == (int)NetworkLockEvents.Empty || e.value == (int)NetworkLockEvents.DisableUser || e.value == (int)NetworkLockEvents.EnableUser);
+                // ID 1 offers only the group enable and disable events. Every branch keeps Empty.
+                eventList = EventList.eventList.Where(e => e.value == (int)NetworkLockEvents.Empty || e.value == (int)NetworkLockEvents.DisableGroup || e.value == (int)NetworkLockEvents.EnableGroup);
             }
             else if (ID > 1 && ID <= 4)
             {
@@ -414,8 +414,8 @@ namespace DaldeVex.Model
             else
             {
                 // Any other ID, including values above 4 and negative values, offers only the
-                // group events.
-                eventList = EventList.eventList.Where(e => e.value == (int)NetworkLockEvents.Empty || e.value == (int)NetworkLockEvents.EnableGroup || e.value == (int)NetworkLockEvents.DisableGroup);
+                // user events.
+                eventList = EventList.eventList.Where(e => e.value == (int)NetworkLockEvents.Empty || e.value == (int)NetworkLockEvents.EnableUser || e.value == (int)NetworkLockEvents.DisableUser);
             }
         }
 

@@ -137,8 +137,8 @@ public class ModelTests
         Assert.Contains((int)NetworkLockEvents.RadioOn, lockWide);
         Assert.DoesNotContain((int)NetworkLockEvents.BLEEnable, lockWide);
         Assert.DoesNotContain((int)NetworkLockEvents.ToggleAutoLockFlagState, lockWide);
-        Assert.Equal(new[] { 0, 5, 6 }, new Schedule { ID = 1 }.eventList.Select(e => e.value));
-        Assert.Equal(new[] { 0, 3, 4 }, new Schedule { ID = 5 }.eventList.Select(e => e.value));
+        Assert.Equal(new[] { 0, 3, 4 }, new Schedule { ID = 1 }.eventList.Select(e => e.value));
+        Assert.Equal(new[] { 0, 5, 6 }, new Schedule { ID = 5 }.eventList.Select(e => e.value));
         AccountSelector.selectedItem = null;
         Assert.DoesNotContain((int)NetworkLockEvents.RadioOn, new Schedule { ID = 0 }.eventList.Select(e => e.value));
     }
