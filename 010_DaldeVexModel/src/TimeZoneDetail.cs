@@ -340,15 +340,16 @@ namespace DaldeVex.Model
         /// <summary>
         /// Next occurrence of the holiday start. A Month above 12 is read as January. The date is
         /// built at midnight of the current year, so any earlier day moves to next year. That
-        /// includes today itself once midnight has passed. Month 0, or a day the month lacks such
-        /// as 29 February outside a leap year, makes the DateTime constructor throw.
+        /// includes today itself once midnight has passed. Month 0 makes the DateTime constructor
+        /// throw. A day the month lacks, such as 29 February outside a leap year, is read as the
+        /// last day of that month.
         /// </summary>
         public DateTime holidayStartOn
         {
             get
             {
                 var months = Month > 12 ? 1 : Month;
-                DateTime dt = new DateTime(DateTime.Now.Year, months, DayofMonth);
+                DateTime dt = new DateTime(DateTime.Now.Year, months, Math.Min(DayofMonth, DateTime.DaysInMonth(DateTime.Now.Year, months)));
                 if (dt < DateTime.Now)
                 {
                     return dt.AddYears(1);
@@ -382,7 +383,7 @@ namespace DaldeVex.Model
             get
             {
                 var months = EndMonth > 12 ? 1 : EndMonth;
-                DateTime dt = new DateTime(DateTime.Now.Year, months, EndDayofMonth);
+                DateTime dt = new DateTime(DateTime.Now.Year, months, Math.Min(EndDayofMonth, DateTime.DaysInMonth(DateTime.Now.Year, months)));
                 if (dt < DateTime.Now)
                 {
                     return dt.AddYears(1);
