@@ -40,9 +40,9 @@ namespace DaldeVex.Reports.ViewModel
         {
             prepareData();
             List<Report> pages = new List<Report>();
-            // The count is rounded, not truncated: 780 / 22 = 35.45 gives 35, and 790 / 22 = 35.9
-            // gives 36.
-            int pageUserCount = Convert.ToInt32((pageHeight - 230) / lineHeight);
+            // The count is truncated, not rounded, and never below one: 780 / 22 = 35.45 gives 35,
+            // and 790 / 22 = 35.9 gives 35.
+            int pageUserCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
             //Strip records
             IEnumerable<DTMDetail> lockUserRecords = DTMDetails.ToList();
             while (lockUserRecords.Count() > 0)
