@@ -90,7 +90,7 @@ namespace DaldeVex.Reports.ViewModel
             {
                 // The first time zone's account is used to reload every time zone of that account
                 // together with its details.
-                int accId = timeZones.FirstOrDefault().AccountID;
+                int accId = timeZones.Any() ? timeZones.First().AccountID : 0;
                 if(accId>0)
                 {
                     timeZones = new ObservableCollection<Model.TimeZone>(context.TimeZones.Include("TimeZoneDetails").Where(e => e.AccountID == accId).ToList());                    
