@@ -89,26 +89,32 @@ namespace DaldeVex.ScheduleAutomation
             if (execute != null)
                 execute(scheduleTask.networkDetail);
             
-            _scheduleTasksToRun.Enqueue(scheduleTask);
+            lock (_scheduleTasksToRun)
+                _scheduleTasksToRun.Enqueue(scheduleTask);
             // Wakes the loop if it is waiting; an AutoResetEvent lets one wait through per signal.
             _autoEvent.Set();
         }
 
         public void executeCommand()
         {
-            if (_disposed)
-                return;
+            while (!_disposed)
+            {
+                // Tasks run in the order they fired, and each run finishes before the next task is
+                // taken from the queue.
+                ScheduleTask nextTask = null;
+                lock (_scheduleTasksToRun)
+                {
+                    if (_scheduleTasksToRun.Count > 0)
+                        nextTask = _scheduleTasksToRun.Dequeue();
+                }
 
-            // Tasks run in the order they fired, and each run finishes before the next task is
-            // taken from the queue.
-            if (_scheduleTasksToRun.Count > 0)
-                _scheduleTasksToRun.Dequeue().executeCommand();
-            else
-                _autoEvent.WaitOne();
+                if (nextTask != null)
+                    nextTask.executeCommand();
+                else
+                    _autoEvent.WaitOne();
 
-            // Each pass recurses instead of looping, so every task run or wake-up adds a stack
-            // frame.
-            executeCommand();
+                // Each pass loops back, so task runs and wake-ups do not grow the stack.
+            }
         }
 
         public void cancelExecute(NetworkDetail networkDetail)
