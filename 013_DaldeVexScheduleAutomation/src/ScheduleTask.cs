@@ -26,6 +26,8 @@ namespace DaldeVex.ScheduleAutomation
 
         private CancellationTokenSource _cancel;
 
+        private static readonly object _communicationLock = new object();
+
         public ScheduleTask(NetworkDetail networkDetail)
         {
             this.networkDetail = networkDetail;
@@ -80,10 +82,19 @@ namespace DaldeVex.ScheduleAutomation
                 {
                     // Only one wireless exchange may be active across the application; this polls
                     // every 20 ms until the flag clears.
-                    while (ApplicationData.applicationData.IsCommunicating)
+                    while (true)
+                    {
+                        lock (_communicationLock)
+                        {
+                            if (!ApplicationData.applicationData.IsCommunicating)
+                            {
+                                ApplicationData.applicationData.IsCommunicating = true;
+                                break;
+                            }
+                        }
                         Thread.Sleep(20);
+                    }
                     
-                    ApplicationData.applicationData.IsCommunicating = true;
                     var commands = new SendReceiveWirelessCommand(networkDetails, _cancel, null);
 
                     // LastExecuted is updated only when communicate reports success; a failed run
