@@ -135,18 +135,13 @@ namespace DaldeVex.UI
         /// </summary>
         private static void addressChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // An empty string is what repopulateIPAddress writes when every box is blank, so it
-            // leaves the boxes as they are. Splitting it would give a single part and indexing
-            // chunks[1] would throw.
-            if (e.NewValue != null && e.NewValue.ToString() == string.Empty)
-            {
-                return;
-            }
             IPEditor ipEditor = d as IPEditor;
             // Stops each chunk setter from rebuilding IPAddress from a half-updated set. After
             // chunk1 alone changed it would write back "new.old.old.old".
             ipEditor.onProcessing = true;
-            if (e.NewValue == null)
+            // An empty string, which repopulateIPAddress writes when every box is blank, clears
+            // the boxes the same way as null.
+            if (string.IsNullOrEmpty((string)e.NewValue))
             {
                 ipEditor.chunk1 = null;
                 ipEditor.chunk2 = null;
@@ -155,13 +150,13 @@ namespace DaldeVex.UI
             }
             else
             {
-                // The value needs at least four dot-separated parts or the indexing below throws.
+                // Missing dot-separated parts leave their boxes empty.
                 // Parts after the fourth are ignored.
                 var chunks = ((string)e.NewValue).Split('.');
                 ipEditor.chunk1 = chunks[0];
-                ipEditor.chunk2 = chunks[1];
-                ipEditor.chunk3 = chunks[2];
-                ipEditor.chunk4 = chunks[3];
+                ipEditor.chunk2 = chunks.Length > 1 ? chunks[1] : null;
+                ipEditor.chunk3 = chunks.Length > 2 ? chunks[2] : null;
+                ipEditor.chunk4 = chunks.Length > 3 ? chunks[3] : null;
             }
             ipEditor.onProcessing = false;
         }
