@@ -590,7 +590,7 @@ namespace DaldeVex.UI
         /// </summary>
         private void chrome_DragCompleted(object sender, DragCompletedEventArgs e)
         {
-            parentLayoutRoot.InvalidateArrange();
+            if (parentLayoutRoot != null) parentLayoutRoot.InvalidateArrange();
         }
         #region window behavior
 
