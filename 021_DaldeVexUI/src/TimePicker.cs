@@ -205,6 +205,7 @@ namespace DaldeVex.UI
 			}
 			else
 			{
+				d.SetValue(isPMProperty, false);
 				// While the hours box has keyboard focus, AM hours are not rewritten. Otherwise
 				// typing "0" would at once show "12" under the caret.
 				// _hoursEditor_LostKeyboardFocus restores the 12-hour form afterwards.
@@ -404,7 +405,7 @@ namespace DaldeVex.UI
 		void setFocus(TextBox editor, FocusNavigationDirection navigation, bool selected)
 		{
 			editor.MoveFocus(new TraversalRequest(navigation));
-			var newFocus = System.Windows.Input.FocusManager.GetFocusedElement(_container);
+			var newFocus = _container == null ? null : System.Windows.Input.FocusManager.GetFocusedElement(_container);
 			if (newFocus != null)
 			{
 				newFocus.Focus();
