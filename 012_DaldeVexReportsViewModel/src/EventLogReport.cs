@@ -29,9 +29,9 @@ namespace DaldeVex.Reports.ViewModel
         {
             prepareData();
             IList<Report> pages = new List<Report>();
-            // With pageHeight 900 and lineHeight 22, (900 - 230) / 22 = 30.45, rounded to 30
+            // With pageHeight 900 and lineHeight 22, (900 - 230) / 22 = 30.45, truncated to 30
             // records per page.
-            int pageRecordCount = Convert.ToInt32((pageHeight - 230) / lineHeight);
+            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
             //Strip records
             IEnumerable<EventLog> eventLogRecords = eventLogs.ToList();
             while (eventLogRecords.Count() > 0)

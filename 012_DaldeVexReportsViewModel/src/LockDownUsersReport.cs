@@ -43,8 +43,8 @@ namespace DaldeVex.Reports.ViewModel
             prepareData();
             List<Report> pages = new List<Report>();
             // 230 units of page height are held back for headers; with pageHeight 1000 and
-            // lineHeight 22 this gives Convert.ToInt32(35.0) = 35 users per page.
-            int pageUserCount = Convert.ToInt32((pageHeight - 230) / lineHeight);
+            // lineHeight 22 this gives 35 users per page.
+            int pageUserCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
             //Strip records
             IEnumerable<GlobalUser> lockUserRecords = globalUsers.ToList();
             while (lockUserRecords.Count() > 0)

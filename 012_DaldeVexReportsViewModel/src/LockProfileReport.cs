@@ -80,7 +80,7 @@ namespace DaldeVex.Reports.ViewModel
             // page.
             IEnumerable<LockUser> lockUserRecords = lockUsers.Where(e => e.GlobalUser != null).ToList();
 
-            int pageRecordCount = Convert.ToInt32((pageHeight - 230) / lineHeight);
+            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
             var lockModel = lockType;
             while (lockUserRecords.Count() > 0)
             {

@@ -40,9 +40,9 @@ namespace DaldeVex.Reports.ViewModel
         {
             prepareData();
             List<Report> pages = new List<Report>();
-            // With pageHeight 1000 and lineHeight 22, (1000 - 230) / 22 rounds to 35 network rows
+            // With pageHeight 1000 and lineHeight 22, (1000 - 230) / 22 truncates to 35 network rows
             // per page.
-            int pageRecordCount = Convert.ToInt32((pageHeight - 230) / lineHeight);
+            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
             //Strip records
             IEnumerable<NetworkDetail> lockUserRecords = NetworkDetails.ToList();
             while (lockUserRecords.Count() > 0)

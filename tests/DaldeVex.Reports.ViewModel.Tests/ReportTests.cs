@@ -143,13 +143,13 @@ namespace DaldeVex.Reports.ViewModel.Tests
             Assert.Equal(showCode, pages[1].showCode);
         }
 
-        // Rows a page = Convert.ToInt32((pageHeight - 230) / lineHeight): halves round to even.
+        // Rows a page = (pageHeight - 230) / lineHeight, truncated: a row that only half fits goes to the next page.
         [Theory]
         [InlineData(1000, 22, 70, new[] { 35, 35 })]
-        [InlineData(1011, 22, 70, new[] { 36, 34 })]
+        [InlineData(1011, 22, 70, new[] { 35, 35 })]
         [InlineData(989, 22, 70, new[] { 34, 34, 2 })]
         [InlineData(1000, 22, 0, new int[0])]
-        public void PagingRoundsTheRowsAPageAndSplitsTheRest(double pageHeight, double lineHeight, int count, int[] pageSizes)
+        public void PagingTruncatesTheRowsAPageAndSplitsTheRest(double pageHeight, double lineHeight, int count, int[] pageSizes)
         {
             var report = new EventLogReport { lineHeight = lineHeight, eventLogs = rows(count, i => new EventLog { LogNo = i }) };
 
