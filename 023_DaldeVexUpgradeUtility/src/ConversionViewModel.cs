@@ -1287,7 +1287,7 @@ namespace DaldeVex.UpgradeUtility
                                     time = "00:00:00";
                                 try
                                 {
-                                    eventlog.EventDateTime = DateTime.ParseExact(eventLog[AcctLog.EventLog.Columns.date].ToString().Trim() + " " + time, "MM/dd/yy HH:mm:ss", null);
+                                    eventlog.EventDateTime = DateTime.ParseExact(eventLog[AcctLog.EventLog.Columns.date].ToString().Trim() + " " + time, "MM/dd/yy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 catch
                                 { }
@@ -1363,7 +1363,7 @@ namespace DaldeVex.UpgradeUtility
                                     // EventDateTime at its default, and the log row is still
                                     // added.
                                     eventlog.EventDateTime = DateTime.ParseExact(eventLog[AcctLog.EventLog.Columns.date].ToString().Trim() +
-                                        " " + time, "MM/dd/yy HH:mm:ss", null);
+                                        " " + time, "MM/dd/yy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 catch
                                 { }
