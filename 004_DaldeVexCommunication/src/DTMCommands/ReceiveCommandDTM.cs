@@ -120,16 +120,17 @@ namespace DaldeVex.Communication.DTMCommands
             // to twice maximum.
             option.maximum = _commands.Count();
             if (this.initializer.cancel.IsCancellationRequested) { return false; }
+            bool processed = true;
             foreach (var command in _commands)
             {
                 option.lockProfile = command.dtm.LockProfile;
                 if (initializer.success)
                 {
-                    command.processData();
+                    if (!command.processData()) { processed = false; }
                 }
                 option.progress++;
             }
-            return true;
+            return processed;
         }
 
     }
