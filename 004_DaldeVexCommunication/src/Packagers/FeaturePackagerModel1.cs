@@ -113,7 +113,7 @@ namespace DaldeVex.Communication.Packagers
             // with more than 4 digits makes these two pairs come from its first digits.
             var temp = lockProfile.Feature.DoorNo.ToString().PadLeft(4, '0');
             feature[94] = (char)Convert.ToInt32(temp.Substring(0, 2), 16);
-            feature[95] = (char)Convert.ToInt32(temp.Substring(2), 16);
+            feature[95] = (char)Convert.ToInt32(temp.Substring(2, 2), 16);
         }
 
         protected char processAmbushCode()
