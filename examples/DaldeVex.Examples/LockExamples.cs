@@ -68,7 +68,7 @@ namespace DaldeVex.Examples
             select(options, what(args, 4));
             string message = null;
             bool result = false;
-            // The parsers save to the database after they have set the objects (GUIDE §5): here that step fails.
+            // The parsers save to the database after they have set the objects: here that step fails.
             try { result = new ReceiveCommand(new InitializerSerialLock(lp, new CancellationTokenSource(), true), options).communicate(); }
             catch (Exception e) { message = "database step: " + e.GetType().Name; }
             Console.WriteLine("lock: " + options.message);

@@ -97,7 +97,7 @@ namespace DaldeVex.Common.Tests
             Assert.Contains(lines, l => l.EndsWith(" : Packet -> 01AB"));
         }
 
-        // The database cannot be had here (GUIDE 5): the audit task runs on a recording scheduler and
+        // The database cannot be had here: the audit task runs on a recording scheduler and
         // the stack of its fault shows where it stopped.
         [Theory]
         [InlineData(true, true, "AccountHelper.LogToDatabase")]

@@ -12,7 +12,7 @@ using DaldeVex.Model;
 using DaldeVex.Model.DatabaseFactory;
 using Xunit;
 
-// The database layer without SQL Server or EF4 at run time (GUIDE §5): the saved settings, the
+// The database layer without SQL Server or EF4 at run time: the saved settings, the
 // entity connection built from them, the SQL each admin call sends, and the embedded metadata
 // and schema checked against the entity classes.
 public class DatabaseLayerTests

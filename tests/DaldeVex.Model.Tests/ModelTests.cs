@@ -10,7 +10,7 @@ using Xunit;
 
 public class ModelTests
 {
-    // J7: a lock model's capabilities by lock type and by name.
+    // a lock model's capabilities by lock type and by name.
     [Fact]
     public void LockModelCatalogueAnswersByTypeAndName()
     {
@@ -54,7 +54,7 @@ public class ModelTests
         Assert.Contains(model2, m => m.name == "DL3500");
     }
 
-    // J5: code rules (length, master and 10013 users, ambush prefix, duplicates and subsets).
+    // code rules (length, master and 10013 users, ambush prefix, duplicates and subsets).
     [Theory]
     [InlineData("12", 5, "min3")]
     [InlineData("1234567", 5, "max6")]
@@ -94,7 +94,7 @@ public class ModelTests
         Assert.True(GlobalUser.haveCodeOrCard(null, "H10301"));
     }
 
-    // J4: a lock's user slots, their status byte, and what a lock read changes.
+    // a lock's user slots, their status byte, and what a lock read changes.
     [Theory]
     [InlineData(1, "N", false, false)]
     [InlineData(2, "P", true, false)]
@@ -128,7 +128,7 @@ public class ModelTests
         Assert.Equal(Enumerable.Range(1, 5000), model.getUserList());
     }
 
-    // J6: which schedule events an ID is offered, the schedule rules, and the day numbers.
+    // which schedule events an ID is offered, the schedule rules, and the day numbers.
     [Fact]
     public void ScheduleEventsFollowTheIdAndTheLockModel()
     {
@@ -155,7 +155,7 @@ public class ModelTests
         Assert.Equal(7, Days.getDayNo("Saturday"));
     }
 
-    // J8: lock status decoding (Gateway holds a WPF Visibility field, so it is not built under Mono).
+    // lock status decoding (Gateway holds a WPF Visibility field, so it is not built under Mono).
     [Theory]
     [InlineData(0x00, "Locked", "Good")]
     [InlineData(0x03, "InPassage", "Good")]
@@ -187,7 +187,7 @@ public class ModelTests
         Assert.Equal("HOME", helper.getSSID(record));
     }
 
-    // J9: card-format bit fields and parity rules.
+    // card-format bit fields and parity rules.
     [Fact]
     public void CardFormatFieldsAndParity()
     {
@@ -207,7 +207,7 @@ public class ModelTests
         Assert.Null(format.FirstParityBitPosition);
     }
 
-    // J10: feature bit flags; make/break mode uses bits 0-1 of the control panel byte.
+    // feature bit flags; make/break mode uses bits 0-1 of the control panel byte.
     [Fact]
     public void FeatureControlPanelModes()
     {
@@ -226,7 +226,7 @@ public class ModelTests
         Assert.False(feature.IsBluetoothConnectivityDisabled);
     }
 
-    // J11: operator privileges hold for the selected account only.
+    // operator privileges hold for the selected account only.
     [Fact]
     public void OperatorPrivilegesFollowTheSelectedAccount()
     {
