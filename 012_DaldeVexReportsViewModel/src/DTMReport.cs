@@ -42,7 +42,7 @@ namespace DaldeVex.Reports.ViewModel
             List<Report> pages = new List<Report>();
             // The count is truncated, not rounded, and never below one: 780 / 22 = 35.45 gives 35,
             // and 790 / 22 = 35.9 gives 35.
-            int pageUserCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageUserCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<DTMDetail> lockUserRecords = DTMDetails.ToList();
             while (lockUserRecords.Count() > 0)

@@ -31,7 +31,7 @@ namespace DaldeVex.Reports.ViewModel
             IList<Report> pages = new List<Report>();
             // With pageHeight 900 and lineHeight 22, (900 - 230) / 22 = 30.45, truncated to 30
             // records per page.
-            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageRecordCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<EventLog> eventLogRecords = eventLogs.ToList();
             while (eventLogRecords.Count() > 0)

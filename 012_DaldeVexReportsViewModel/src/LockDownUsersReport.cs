@@ -44,7 +44,7 @@ namespace DaldeVex.Reports.ViewModel
             List<Report> pages = new List<Report>();
             // 230 units of page height are held back for headers; with pageHeight 1000 and
             // lineHeight 22 this gives 35 users per page.
-            int pageUserCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageUserCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<GlobalUser> lockUserRecords = globalUsers.ToList();
             while (lockUserRecords.Count() > 0)

@@ -80,7 +80,7 @@ namespace DaldeVex.Reports.ViewModel
             // page.
             IEnumerable<LockUser> lockUserRecords = lockUsers.Where(e => e.GlobalUser != null).ToList();
 
-            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageRecordCount = rowsPerPage(pageHeight);
             var lockModel = lockType;
             while (lockUserRecords.Count() > 0)
             {

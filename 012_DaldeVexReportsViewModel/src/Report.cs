@@ -50,6 +50,15 @@ namespace DaldeVex.Reports.ViewModel
             return true;
         }
 
+        /// <summary>
+        /// Rows of lineHeight that fit on a page once 230 is held back for the headers; a row that
+        /// only partly fits goes to the next page, and a page always takes at least one row.
+        /// </summary>
+        protected int rowsPerPage(double pageHeight)
+        {
+            return Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+        }
+
         public Report()
         {
             // Default row height that the list reports use to work out how many rows fit on a

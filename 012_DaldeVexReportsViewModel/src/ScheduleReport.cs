@@ -34,7 +34,7 @@ namespace DaldeVex.Reports.ViewModel
             IList<Report> pages = new List<Report>();
             // 230 is held back from each page; with lineHeight 22, a page height of 1000 gives 35
             // rows.
-            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageRecordCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<Schedule> scheduleRecords = schedules.ToList();
             while (scheduleRecords.Count() > 0)

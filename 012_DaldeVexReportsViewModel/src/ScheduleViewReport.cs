@@ -31,7 +31,7 @@ namespace DaldeVex.Reports.ViewModel
             IList<Report> pages = new List<Report>();
             // With pageHeight 1000, 35 rows fit on each page; the 230 held back covers the header
             // area.
-            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageRecordCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<ScheduleView> eventLogRecords = scheduleViews.ToList();
             while (eventLogRecords.Count() > 0)

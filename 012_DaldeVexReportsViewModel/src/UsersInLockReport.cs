@@ -28,7 +28,7 @@ namespace DaldeVex.Reports.ViewModel
             prepareData();
             IList<Report> pages = new List<Report>();
             // With pageHeight 1000 and lineHeight 22, (1000 - 230) / 22 = 35 rows per page.
-            int pageUserCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageUserCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<UserInLock> lockUserRecords = lockUsers.ToList();
             var lockModel = lockType;

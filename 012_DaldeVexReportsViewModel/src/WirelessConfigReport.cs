@@ -42,7 +42,7 @@ namespace DaldeVex.Reports.ViewModel
             List<Report> pages = new List<Report>();
             // With pageHeight 1000 and lineHeight 22, (1000 - 230) / 22 truncates to 35 network rows
             // per page.
-            int pageRecordCount = Math.Max(1, (int)Math.Floor((pageHeight - 230) / lineHeight));
+            int pageRecordCount = rowsPerPage(pageHeight);
             //Strip records
             IEnumerable<NetworkDetail> lockUserRecords = NetworkDetails.ToList();
             while (lockUserRecords.Count() > 0)
