@@ -783,12 +783,12 @@ namespace DaldeVex.Model
 
         /// <summary>
         /// setStatus must run before the notifications below, so that the statusDisplay and colour
-        /// values are current when the bound flags refresh. AccountStatus is not notified here, so
-        /// screens showing it refresh only when condition changes.
+        /// values are current when the bound flags refresh.
         /// </summary>
         private void OnStatusChanged()
         {
             setStatus();
+            OnPropertyChanged("AccountStatus");
             OnPropertyChanged("lockCommError");
             OnPropertyChanged("lockCommErrorDisplay");
             OnPropertyChanged("lockCommErrorColor");

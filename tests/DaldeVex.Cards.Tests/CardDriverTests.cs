@@ -83,6 +83,15 @@ namespace DaldeVex.Cards.Tests
             Assert.Equal(expected, packet.cardData);
         }
 
+        // Smart cards share the layout: facility and agency code are two bytes each at 8 and 10.
+        [Fact]
+        public void SmartPacketHoldsFacilityAndAgencyCodeInTwoBytesEach()
+        {
+            var packet = CardManager.getInstance("SmartCardDriver").createDataPacket(new GenericCardData(new CardField("12345", 1, 26),
+                new CardField("100", 1, 8), new CardField("515", 1, 16), null, new CardField("3", 1, 1), null, null, null, null, InputType.Numeric), 7, 0x0102);
+            Assert.Equal(new[] { 100, 0, 3, 2, 0xFF, 3, 0xFF, 0xFF }, packet.cardData.Skip(8).Take(8).Select(c => (int)c));
+        }
+
         // Each character is one byte: an even parity bit and its low 4 bits; '0' gives the byte 0.
         [Fact]
         public void SwipeCardCBPacketWritesOneParityByteEachCharacter()

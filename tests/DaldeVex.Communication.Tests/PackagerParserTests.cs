@@ -97,6 +97,8 @@ namespace DaldeVex.Communication.Tests
         public void Model3FeaturePageParsesBackIntoTheSameSettings()
         {
             var source = profile("PDL3000");
+            source.Feature.DoorAjar = true;
+            source.Feature.Group3Once = true;
             // the page as read from a lock: model byte 14 (BCD) at 10
             var lockPage = new string((char)0xFF, 263).ToCharArray();
             lockPage[10] = (char)0x14;
@@ -121,6 +123,7 @@ namespace DaldeVex.Communication.Tests
             Assert.Equal(new[] { a.GroupMaster1, a.GroupMaster2, a.GroupMaster3, a.GroupMaster4, a.Feature1, a.Feature2, a.ForceUnlock },
                          new[] { b.GroupMaster1, b.GroupMaster2, b.GroupMaster3, b.GroupMaster4, b.Feature1, b.Feature2, b.ForceUnlock });
             Assert.Equal(new[] { a.Feature4, a.Feature5, a.Feature16, a.EntryDelay, a.DoorAjarDur }, new[] { b.Feature4, b.Feature5, b.Feature16, b.EntryDelay, b.DoorAjarDur });
+            Assert.Equal(new[] { a.AjarSound, a.DoorAjar, a.Group3Once }, new[] { b.AjarSound, b.DoorAjar, b.Group3Once });
             Assert.Equal(a.AdjustDST, b.AdjustDST);
             Assert.Equal(a.DayLight, b.DayLight);
             Assert.Equal("14", target.Version);
@@ -151,6 +154,16 @@ namespace DaldeVex.Communication.Tests
             var start = Enumerable.Range(1, 7).Select(d => new DateTime(now.Year, 4, d)).First(d => d.DayOfWeek == DayOfWeek.Sunday).AddHours(2);
             var end = Enumerable.Range(25, 7).Select(d => new DateTime(now.Year, 10, d)).First(d => d.DayOfWeek == DayOfWeek.Sunday).AddHours(2);
             Assert.Equal(now >= start && now < end, (bytes[105] & 0x10) != 0);
+        }
+
+        // A model 1 lock holds 300 users of 5 bytes; a shorter read is refused, not read past its end.
+        [Fact]
+        public void Model1UserPagesShorterThan300UsersAreRefused()
+        {
+            // the constructor reads the lock's users from the database, which does not run here
+            var parser = (UserParserModel1)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(UserParserModel1));
+            typeof(UserParserModel1).GetProperty("userPages").SetValue(parser, new byte[1497]);
+            Assert.False(parser.processData());
         }
 
         static DateTime bcd(string s, int at)

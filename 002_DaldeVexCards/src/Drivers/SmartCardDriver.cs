@@ -87,10 +87,8 @@ namespace DaldeVex.Cards.Drivers
         {
             var packet = new CardDataPacket(cardData.inputType);
             processUInt64(packet, cardData.cardCode, 0);
-            // processUInt64 writes 8 bytes, so facility at 8 runs up to 15 and is then partly
-            // overwritten by agency code at 10 and by the chars at 12 and 13.
-            processUInt64(packet, cardData.facility, 8);
-            processUInt64(packet, cardData.agencyCode, 10);
+            processUInt16(packet, cardData.facility, 8);
+            processUInt16(packet, cardData.agencyCode, 10);
             processChar(packet, cardData.credentialSeries, 12);
             processChar(packet, cardData.issue, 13);
 

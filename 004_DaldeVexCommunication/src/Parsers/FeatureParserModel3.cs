@@ -89,10 +89,10 @@ namespace DaldeVex.Communication.Parsers
 
             string groupBinary = Binary.N2B(featurePage[18]);
             // Assuming N2B gives eight binary digits with the most significant bit first, index 6
-            // covers bits 1 and 0 and index 4 covers bits 3 and 2. This overwrites the AjarSound
-            // value set above from byte 15.
+            // covers bits 1 and 0 and index 4 covers bits 3 and 2, the pairs that the packager's
+            // processFlag4 writes for Group3Once and DoorAjar.
             lockProfile.Feature.Group3Once = groupBinary.Substring(6, 2) == "10";
-            lockProfile.Feature.AjarSound = groupBinary.Substring(4, 2) == "10";
+            lockProfile.Feature.DoorAjar = groupBinary.Substring(4, 2) == "10";
 
             lockProfile.Feature.DoorAjarDur = featurePage[14];
 

@@ -25,8 +25,8 @@ namespace DaldeVex.Communication.Parsers
 
         public bool processData(Action<DeviceMessageEventArgs> deviceResponse = null)
         {
-            // our char length is 5D7 so userPages check it before processing
-            if (userPages == null || userPages.Length == 0 || userPages.Length < 1495)
+            // 300 users of 5 chars: the last slot starts at 5D7, so userPages must hold 1500
+            if (userPages == null || userPages.Length == 0 || userPages.Length < 1500)
             {
                 return false;
             }
@@ -34,7 +34,7 @@ namespace DaldeVex.Communication.Parsers
             lockUsers = new List<UserInLock>();
             var model = (Model1)lockProfile.getModel();
             int cardID = 1;
-            // The last slot reads up to offset 1499, so a shorter page array throws.
+            // The last slot reads up to offset 1499.
             for (int i = 0; i <= 1495; i += 5)
             {
                 var lockUser = new UserInLock(cardID++);

@@ -214,7 +214,19 @@ namespace DaldeVex.Model.DatabaseFactory
                 if (isImportData && !string.IsNullOrEmpty(sourceDatabase))
                     importData(connection, sourceDatabase);
             }
-            CreateOrUpdateSqlUser(userName, userName);
+            CreateOrUpdateSqlUser(userName, newPassword());
+        }
+
+        /// <summary>
+        /// A random password for the program's own login: the program connects with the saved
+        /// settings, not with that login, so no one needs to know it.
+        /// </summary>
+        internal static string newPassword()
+        {
+            var bytes = new byte[24];
+            using (var random = RandomNumberGenerator.Create())
+                random.GetBytes(bytes);
+            return Convert.ToBase64String(bytes);
         }
 
         /// <summary>

@@ -176,8 +176,8 @@ namespace DaldeVex.Model.Helpers
         {
             // If the database is missing, it is created. If the version differs, it is backed up,
             // deleted and recreated, unless firstTime is set, which returns false and changes
-            // nothing. If the version matches, only the SQL user is created or updated, using
-            // dataFile as both name and password.
+            // nothing. If the version matches, only the SQL user is created or updated: the login
+            // dataFile, with a new random password.
             if (!DatabaseManager.server.databaseExists(dataFile))
             {                   
                 create(version, IsImportData);
@@ -200,7 +200,7 @@ namespace DaldeVex.Model.Helpers
             }
             else
             {
-                DatabaseManager.server.CreateOrUpdateSqlUser(dataFile, dataFile);
+                DatabaseManager.server.CreateOrUpdateSqlUser(dataFile, DatabaseFactory.SQLDatabase.newPassword());
             }
             return true;
         }
